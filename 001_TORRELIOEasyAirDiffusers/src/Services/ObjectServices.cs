@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace TORRELIO.EasyAirDiffusers.Services
+{
+    /// <summary>
+    /// Serialization helpers; the binary ones need every type in the object graph to be
+    /// [Serializable], otherwise a SerializationException is thrown.
+    /// </summary>
+    internal static class ObjectServices
+    {
+        internal static object XmlDeserializeObjectFromBytes(Type objectType, Byte[] data)
+        {
+            var g = new MemoryStream(data, false);
+            var w = new XmlSerializer(objectType);
+
+            try
+            {
+                var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+                using (var reader = XmlReader.Create(g, settings))
+                {
+                    return w.Deserialize(reader);
+                }
+            }
+            finally
+            {
+                g.Close();
+                g.Dispose();
+            }
+        }
+
+        internal static void XmlSerializeObjectToFile(object obj, string fullFilePath)
+        {
+            // FileMode.Create overwrites an existing file.
+            var fs = new FileStream(fullFilePath, FileMode.Create);
+            // Built from the runtime type, so a derived instance is written with its own members.
+            var w = new XmlSerializer(obj.GetType());
+
+            try
+            {
+                w.Serialize(fs, obj);
+            }
+            finally
+            {
+                fs.Close();
+                fs.Dispose();
+            }
+        }
+
+        internal static object XmlDeserializeObjectFromFile(Type objectType, string fullFilePath)
+        {
+            // FileMode.Open throws if the file does not exist.
+            var g = new FileStream(fullFilePath, FileMode.Open);
+            var w = new XmlSerializer(objectType);
+
+            try
+            {
+                var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+                using (var reader = XmlReader.Create(g, settings))
+                {
+                    return w.Deserialize(reader);
+                }
+            }
+            finally
+            {
+                g.Close();
+                g.Dispose();
+            }
+        }
+
+        internal static void BinarySerializeObjectToFile(object obj, string fullFilePath)
+        {
+            var fs = new FileStream(fullFilePath, FileMode.Create);
+            var bf = new BinaryFormatter();
+
+            try
+            {
+                bf.Serialize(fs, obj);
+            }
+            finally
+            {
+                fs.Close();
+                fs.Dispose();
+            }
+        }
+
+        internal static object BinaryDeserializeObjectFromFile(string fullFilePath)
+        {
+            var fs = new FileStream(fullFilePath, FileMode.Open);
+            fs.Seek(0, SeekOrigin.Begin);
+
+            var bf = new BinaryFormatter(null, new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Clone));
+
+            try
+            {
+                return bf.Deserialize(fs);
+            }
+            finally
+            {
+                fs.Close();
+                fs.Dispose();
+            }
+        }
+
+        internal static object Clone(object obj)
+        {
+            // Null passes through as null instead of throwing.
+            if (obj == null)
+            {
+                return null;
+            }
+
+            // 1000 is only the initial capacity; the stream grows as needed.
+            var ms = new MemoryStream(1000);
+
+            // One formatter with the Clone streaming context does both directions, so the result
+            // is a deep copy that shares no references with obj.
+            var bf = new BinaryFormatter(null, new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Clone));
+            bf.Serialize(ms, obj);
+            // Rewind before reading back; the stream sits at its end after Serialize.
+            ms.Seek(0, SeekOrigin.Begin);
+            var clone = bf.Deserialize(ms);
+
+            ms.Close();
+            ms.Dispose();
+
+            return clone;
+        }
+    }
+}

@@ -1,0 +1,96 @@
+namespace TORRELIO.WinEasyHVAC.Services
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Xml.Serialization;
+
+    internal class IoServices
+    {
+        internal static string GetSafeFilename(string filename, char replaceChar)
+        {
+            var filename1 = filename.Trim();
+
+            if (string.IsNullOrWhiteSpace(filename1))
+            {
+                filename1 = Guid.NewGuid().ToString();
+            }
+
+            return Path.GetInvalidFileNameChars()
+                .Aggregate(
+                filename1,
+                (current, c) => current.Replace(c, replaceChar));
+        }
+
+        internal static void CreateFolder(string folderPath)
+        {
+            if (!(Directory.Exists(folderPath)))
+            {
+                Directory.CreateDirectory(folderPath);
+            }
+        }
+
+        internal static bool ExistsFolder(string folderPath)
+        {
+            return Directory.Exists(folderPath);
+        }
+
+        internal static bool ExistsFile(string fullFilePath)
+        {
+            return File.Exists(fullFilePath);
+        }
+
+        /// <summary>
+        /// Recursively Delete the folder until no folder inside and no files 
+        /// and the folder itself is deleted
+        /// </summary>
+        /// <param name="folderPath"></param>
+        /// <returns></returns>
+        internal static bool DeleteFolder(string folderPath)
+        {
+            if (!ExistsFolder(folderPath))
+            {
+                return false;
+            }
+
+            try
+            {
+                File.SetAttributes(folderPath, FileAttributes.Normal);
+                string[] files = Directory.GetFiles(folderPath);
+                string[] dirs = Directory.GetDirectories(folderPath);
+                foreach (var file in files)
+                {
+                    File.Delete(file);
+                }
+
+                foreach (var dir in dirs)
+                {
+                    DeleteFolder(dir);
+                }
+
+                Directory.Delete(folderPath, false);
+            }
+            catch (Exception) // Catch All errors
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        internal static object XmlDeserializeObjectFromBytes(Type objectType, byte[] data)
+        {
+            var memoryStream = new MemoryStream(data, false);
+            try
+            {
+                var xmlSerializer = new XmlSerializer(objectType);
+                return xmlSerializer.Deserialize(memoryStream);
+            }
+            finally
+            {
+                memoryStream.Close();
+                memoryStream.Dispose();
+            }
+        }
+    }
+}
