@@ -88,4 +88,15 @@ namespace TORRELIO.EasyAirDiffusers {
         HorizontalRegulation,
         VerticalRegulation
     }
+
+    /// <summary>
+    /// Error codes that GetCalculation sets on the result; 0 means no error.
+    /// </summary>
+    public enum AirDiffuserErrors {
+        None,
+        Velocity,
+        HorizontalRange,
+        RoomSupplyAirDt,
+        SizeLimit
+    }
 }

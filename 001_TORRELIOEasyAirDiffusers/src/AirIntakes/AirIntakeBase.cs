@@ -60,6 +60,10 @@ namespace TORRELIO.EasyAirDiffusers.AirIntakes {
         /// <summary>
         /// Intakes report no induction.
         /// </summary>
+        internal override void FillWithPrice(AirDiffuserDataOut airDiffuserDataOut) {
+            throw new NotSupportedException();
+        }
+
         internal override double GetInduction(AirDiffuserDataIn dataIn) {
             return 0;
         }

@@ -99,6 +99,11 @@ namespace TORRELIO.EasyAirDiffusers.Circulars
             return -999;
         }//GetDtAtHorizontalRange()
 
+        internal override void FillWithPrice(AirDiffuserDataOut airDiffuserDataOut)
+        {
+            throw new NotSupportedException();
+        }
+
         protected override double GetCriticalVelocityWithCeilingEffect(double roomSupplyAirDt)
         {
             return 0;

@@ -1,5 +1,4 @@
 using System;
-using TORRELIO.EasyAirDiffusers.BLL;
 
 namespace TORRELIO.EasyAirDiffusers.Dampers {
     /// <summary>

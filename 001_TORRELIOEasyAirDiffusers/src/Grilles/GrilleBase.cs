@@ -218,6 +218,11 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             return dp;
         }
 
+        internal override void FillWithPrice(AirDiffuserDataOut airDiffuserDataOut)
+        {
+            throw new NotSupportedException();
+        }
+
         internal override double GetInduction(AirDiffuserDataIn dataIn)
         {
             double effectiveSurface = GetEffectiveSurface(dataIn);

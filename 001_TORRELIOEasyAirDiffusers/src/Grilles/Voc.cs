@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml.Serialization;
-using TORRELIO.EasyAirDiffusers.BLL;
 using TORRELIO.EasyAirDiffusers.Common;
 using TORRELIO.EasyAirDiffusers.Data;
 using TORRELIO.EasyAirDiffusers.Services;

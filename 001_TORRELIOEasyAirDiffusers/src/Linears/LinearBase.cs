@@ -93,6 +93,11 @@ namespace TORRELIO.EasyAirDiffusers.Linears
             return dp;
         }
 
+        internal override void FillWithPrice(AirDiffuserDataOut airDiffuserDataOut)
+        {
+            throw new NotSupportedException();
+        }
+
         internal override double GetInduction(AirDiffuserDataIn dataIn)
         {
             return 0d;

@@ -3,11 +3,7 @@ namespace TORRELIO.EasyAirDiffusers.Linears
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using TORRELIO.EasyAirDiffusers.Collections;
     using TORRELIO.EasyAirDiffusers.Common;
-    using TORRELIO.EasyAirDiffusers.CompositeTypes;
-    using TORRELIO.EasyAirDiffusers.Entities;
-    using CommonException = TORRELIO.EasyAirDiffusers.Common.Exceptions.CommonException;
 
     /// <summary>   A slot linear diffuser. </summary>
     [Serializable]

@@ -4,12 +4,8 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
     using System.Collections.Generic;
     using System.Data;
     using System.Text;
-    using TORRELIO.EasyAirDiffusers.Collections;
     using TORRELIO.EasyAirDiffusers.Common;
-    using TORRELIO.EasyAirDiffusers.CompositeTypes;
     using TORRELIO.EasyAirDiffusers.Data;
-    using TORRELIO.EasyAirDiffusers.Entities;
-    using CommonException = TORRELIO.EasyAirDiffusers.Common.Exceptions.CommonException;
 
     /// <summary>   A fixed damper nozzle. </summary>
     [Serializable]

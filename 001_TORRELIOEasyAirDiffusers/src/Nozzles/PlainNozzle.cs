@@ -2,11 +2,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
 {
     using System;
     using System.Text;
-    using TORRELIO.EasyAirDiffusers.Collections;
     using TORRELIO.EasyAirDiffusers.Common;
-    using TORRELIO.EasyAirDiffusers.CompositeTypes;
-    using TORRELIO.EasyAirDiffusers.Entities;
-    using CommonException = TORRELIO.EasyAirDiffusers.Common.Exceptions.CommonException;
 
     /// <summary>   A plain nozzle. </summary>
     [Serializable]

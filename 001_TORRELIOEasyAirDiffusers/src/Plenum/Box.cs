@@ -68,6 +68,11 @@ namespace TORRELIO.EasyAirDiffusers.Plenum
             defaultAirDiffuserDataIn.OtherOptions.ResetAllCanHave(false);
         }
 
+        internal override void FillWithPrice(AirDiffuserDataOut airDiffuserDataOut)
+        {
+            throw new NotSupportedException();
+        }
+
         internal override double GetPressureDrop(AirDiffuserDataIn dataIn, double mps)
 	    {
 		    ITorrelioFunction f = GetTorrelioFunction("Dp");

@@ -14,6 +14,11 @@ namespace TORRELIO.EasyAirDiffusers.Rectangulars
         /// Rectangular diffusers report no induction, no maximum terminal velocity and no critical
         /// velocity. -999 is returned for the temperature difference at the horizontal range.
         /// </summary>
+        internal override void FillWithPrice(AirDiffuserDataOut airDiffuserDataOut)
+        {
+            throw new NotSupportedException();
+        }
+
         internal override double GetInduction(AirDiffuserDataIn dataIn)
         {
             return 0; 

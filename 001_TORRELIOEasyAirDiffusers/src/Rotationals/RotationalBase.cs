@@ -322,6 +322,11 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
         /// <summary>
         /// Induction is a per-size constant read from the curve at 0; exhaust has none.
         /// </summary>
+        internal override void FillWithPrice(AirDiffuserDataOut airDiffuserDataOut)
+        {
+            throw new NotSupportedException();
+        }
+
         internal override double GetInduction(AirDiffuserDataIn dataIn)
         {
             if (dataIn.DiffuserFunction == "Exhaust")
