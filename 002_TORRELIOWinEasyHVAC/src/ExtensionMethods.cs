@@ -65,7 +65,7 @@ namespace TORRELIO.WinEasyHVAC
             double numericValue;
             return double.TryParse(text, out numericValue);
         }
-        internal static string ToM3pH(this double value, bool includeUnits)
+        internal static string ToM3pH(this double value, bool includeUnits = true)
         {
             if (includeUnits)
             {
@@ -74,7 +74,7 @@ namespace TORRELIO.WinEasyHVAC
             // Values are rounded to whole numbers, so 1234.6 gives "1235".
             return value.ToString("0");
         }
-        internal static string ToM2(this double value, bool includeUnits)
+        internal static string ToM2(this double value, bool includeUnits = true)
         {
             if (includeUnits)
             {
@@ -82,7 +82,7 @@ namespace TORRELIO.WinEasyHVAC
             }
             return value.ToString("0.000");
         }
-        internal static string ToMpS(this double value, bool includeUnits)
+        internal static string ToMpS(this double value, bool includeUnits = true)
         {
             if (includeUnits)
             {
@@ -92,7 +92,7 @@ namespace TORRELIO.WinEasyHVAC
             // example, 2.46 gives "2.5 m/s" but "2".
             return value.ToString("0");
         }
-        internal static string ToPascals(this double value, bool includeUnits)
+        internal static string ToPascals(this double value, bool includeUnits = true)
         {
             if (includeUnits)
             {
@@ -100,7 +100,7 @@ namespace TORRELIO.WinEasyHVAC
             }
             return value.ToString("0");
         }
-        internal static string ToDbA(this double value, bool includeUnits)
+        internal static string ToDbA(this double value, bool includeUnits = true)
         {
             if (includeUnits)
             {
@@ -118,7 +118,7 @@ namespace TORRELIO.WinEasyHVAC
             }
             return value.ToString("0");
         }
-        internal static string ToLengthInM(this double value, bool includeUnits, bool allowNegatives = true)
+        internal static string ToLengthInM(this double value, bool includeUnits = true, bool allowNegatives = true)
         {
             if (value <= 0 && !allowNegatives)
             {
@@ -130,7 +130,7 @@ namespace TORRELIO.WinEasyHVAC
             }
             return value.ToString("0.00");
         }
-        internal static string ToLengthInM(this double? value, bool includeUnits, bool allowNegatives = true)
+        internal static string ToLengthInM(this double? value, bool includeUnits = true, bool allowNegatives = true)
         {
             if (!value.HasValue)
             {
@@ -165,23 +165,23 @@ namespace TORRELIO.WinEasyHVAC
                     // The None value maps to an empty code, so it adds nothing to a composed
                     // catalogue code.
                     return string.Empty;
-                case DamperType.RegularRound:
+                case DamperType.Manual:
                     return "R";
-                case DamperType.ManualMultileafRound:
+                case DamperType.Motorized:
                     return "RM/R";
-                case DamperType.RectangularNoButterfly:
+                case DamperType.SlidingExhaust:
                     return "RN";
-                case DamperType.RectangularWithButterfly:
+                case DamperType.SlidingSupply:
                     return "RI";
-                case DamperType.ManualMultileafSquare:
+                case DamperType.CircularButterfly:
                     return "CR";
-                case DamperType.ManualMultileafSquare3DAxes:
+                case DamperType.SquareButterfly:
                     return "CC";
-                case DamperType.MotorisedRound:
+                case DamperType.Sliding:
                     return "RD";
-                case DamperType.Weather:
+                case DamperType.CircularW:
                     return "WR";
-                case DamperType.Transfer:
+                case DamperType.Nozzle:
                     return "CT";
                 default:
                     // An enum value with no case here throws, so a new DamperType needs a code

@@ -341,6 +341,7 @@ namespace TORRELIO.WinEasyHVAC
 			}
 			DialogResult res = MessageBox.Show(Translator.GetText("MsgSaveCurrentProjectPattern").Replace("#projectName#", _project.Name), Program.GetAppName(),
 				MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
+			e.Cancel = res == DialogResult.Cancel;
 			if (res != DialogResult.Yes)
 			{
 				return;
@@ -574,13 +575,15 @@ namespace TORRELIO.WinEasyHVAC
 		{
 			SuspendEvents();
 
-			_btnMinimizeWindow.Visible = FormBorderStyle == FormBorderStyle.None;
-			_btnMaximizeWindow.Visible = _btnMinimizeWindow.Visible;
-			_btnCloseWindows.Visible = _btnMinimizeWindow.Visible;
-			_lblAppTitle.Visible = _btnMinimizeWindow.Visible;
+			// Visible reads back false until the form is shown, so the flag is used directly.
+			var ownTitleBar = FormBorderStyle == FormBorderStyle.None;
+			_btnMinimizeWindow.Visible = ownTitleBar;
+			_btnMaximizeWindow.Visible = ownTitleBar;
+			_btnCloseWindows.Visible = ownTitleBar;
+			_lblAppTitle.Visible = ownTitleBar;
 			WindowState = FormWindowState.Maximized;
 
-			if (_lblAppTitle.Visible)
+			if (ownTitleBar)
 			{
 				_pnlFormButtons.Size = new Size(684, 38);
 			}
@@ -597,7 +600,7 @@ namespace TORRELIO.WinEasyHVAC
 			SplitContainer.Panel1Collapsed = true;
 			_statusStrip.Visible = false;
 
-			_btnTools.Visible = IoServices.ExistsFile("EasyAirDiffusersDataBase.mdb");
+			_btnTools.Visible = IoServices.ExistsFile(Program.GetAppPath() + "EasyAirDiffusersDataBase.mdb");
 
 			AddEventHandlers();
 

@@ -28,7 +28,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
             Y = p.Y;
         }
 
-        internal TorrelioPoint(PointF p) {
+        public TorrelioPoint(PointF p) {
             X = p.X;
             Y = p.Y;
         }
@@ -53,14 +53,14 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// Convert.ToInt32 rounds halves to even (2.5 gives 2) and throws OverflowException outside
         /// the int range.
         /// </summary>
-        internal Point ToPoint() {
+        public Point ToPoint() {
             return new Point(Convert.ToInt32(X), Convert.ToInt32(Y));
         }
 
         /// <summary>
         /// Narrows to float, so precision beyond about seven digits is lost.
         /// </summary>
-        internal PointF ToPointF() {
+        public PointF ToPointF() {
             return new PointF(Convert.ToSingle(X), Convert.ToSingle(Y));
         }
 
@@ -72,7 +72,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
             return Equals(this, p);
         }
 
-        internal TorrelioPoint Clone() {
+        public TorrelioPoint Clone() {
             return new TorrelioPoint(X, Y);
         }
 

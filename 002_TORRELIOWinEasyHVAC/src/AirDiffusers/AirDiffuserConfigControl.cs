@@ -1215,12 +1215,12 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
 
             // DC-YET rows get separate supply, exhaust and G2-filter pressure drops and sound
             // powers, all computed from the result's velocity. The generic pressure drop and sound
-            // power rows are skipped. If the diffuser is not a DcYet, none of these rows are
+            // power rows are skipped. If the diffuser is not a SlotLinearDiffuser, none of these rows are
             // added.
             if (dOut.ProductCode.StartsWith("DC-YET"))
             {
                 var velocity = dOut.Velocity;
-                var dcYet = _diffuser as DcYet;
+                var dcYet = _diffuser as SlotLinearDiffuser;
                 if (dcYet != null)
                 {
                     dRow = daTable.NewRow();

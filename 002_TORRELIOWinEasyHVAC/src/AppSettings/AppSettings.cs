@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using TORRELIO.WinEasyHVAC.Common.Ui;
 using TORRELIO.WinEasyHVAC.Properties;
 using TORRELIO.WinEasyHVAC.Services;
-using TORRELIO.WinEasyHVAC.Services.Ui;
 
 namespace TORRELIO.WinEasyHVAC.AppSettings {
     [Serializable]

@@ -193,9 +193,9 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
             else if (productId.StartsWith("DC-YET"))
             {
-                // The cast gives null if the clone is not a DcYet. The DC-YET writer calls members
-                // of ad straight away, so this prefix must only be used by DcYet products.
-                this.WriteDetailsTablesForDcYet(section, adCopy as DcYet);
+                // The cast gives null if the clone is not a SlotLinearDiffuser. The DC-YET writer calls members
+                // of ad straight away, so this prefix must only be used by SlotLinearDiffuser products.
+                this.WriteDetailsTablesForDcYet(section, adCopy as SlotLinearDiffuser);
             }
             else if (productId.StartsWith("LO/"))
             {
@@ -1019,7 +1019,7 @@ namespace TORRELIO.WinEasyHVAC.Reporting
         /// DC-YET table of 11 rows with no mode test. It shows supply and exhaust pressure drops
         /// and sound powers side by side, all derived from one velocity.
         /// </summary>
-        private void WriteDetailsTablesForDcYet(IWSection section, DcYet ad)
+        private void WriteDetailsTablesForDcYet(IWSection section, SlotLinearDiffuser ad)
         {
             var data = ad.GetCalculation();
 
@@ -1996,12 +1996,12 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
             par.AppendText(GetText("TipoMando"));            
             par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            // Each known control type gets its own text; NoControl writes a literal "No". Any
+            // Each known control type gets its own text; None writes a literal "No". Any
             // other enum value throws, which stops the whole report rather than leaving the cell
             // blank.
             switch (ad.DataIn.DamperControlType)
             {
-                case DamperControlType.NoControl:
+                case DamperControlType.None:
                     par.AppendText("No");
                     break;
 

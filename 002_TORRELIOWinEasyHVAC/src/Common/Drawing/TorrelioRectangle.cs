@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using TORRELIO.EasyAirDiffusers.Common;
 
 namespace TORRELIO.WinEasyHVAC.Common.Drawing {
     [Serializable]

@@ -1,0 +1,23 @@
+// Stand-in for Syncfusion.Pdf.PdfDocument, part of a paid report library that is not served: the
+// PDF that DocToPDFConverter.ConvertToPDF made, held in memory until it is saved.
+using System;
+using System.IO;
+
+namespace Syncfusion.Pdf {
+    public sealed class PdfDocument {
+        private byte[] _content;
+
+        internal PdfDocument(byte[] content) {
+            _content = content;
+        }
+
+        public void Save(string path) {
+            if (_content == null) throw new ObjectDisposedException(nameof(PdfDocument));
+            File.WriteAllBytes(path, _content);
+        }
+
+        public void Close() {
+            _content = null;
+        }
+    }
+}
