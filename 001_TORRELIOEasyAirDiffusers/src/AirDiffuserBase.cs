@@ -457,8 +457,8 @@ namespace TORRELIO.EasyAirDiffusers
         /// </summary>
         public AirDiffuserDataOut GetCalculation(AirDiffuserDataIn dIn)
         {
-            // Stores the input as the current DataIn. Subclass hooks called below may read it
-            // instead of their parameter.
+            // Stores the input as the current DataIn, which the public helpers that take no input
+            // (the DC-YET pressure drops and sound powers) read.
             DataIn = dIn;
 
             var dataOut = new AirDiffuserDataOut

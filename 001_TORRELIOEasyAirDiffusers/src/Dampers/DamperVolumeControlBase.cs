@@ -81,11 +81,9 @@ namespace TORRELIO.EasyAirDiffusers.Dampers {
             }
 
             var kVeff           = kVeffFunction.Evaluate(dataIn.Height);
-            var flow            = dataIn.Airflow;
-            var minAirVelocity  = GetAirVelocity(dataIn.Airflow, netSurface) * kVeff;
-            // The surface is worked back from the scaled velocity, e.g. 3600 per hour is 1 per
-            // second, and at 2.5 m/s that gives 0.4 m².
-            var effectiveSurface= flow / 3600.0 / minAirVelocity;
+            // The velocity through the net surface is scaled by kVeff, so the surface shrinks by
+            // it, e.g. 0.4 m² with kVeff 2 gives 0.2 m², whatever the airflow (0 included).
+            var effectiveSurface= netSurface / kVeff;
 
             return effectiveSurface;
         }

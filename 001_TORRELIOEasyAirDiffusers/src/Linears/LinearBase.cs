@@ -238,9 +238,7 @@ namespace TORRELIO.EasyAirDiffusers.Linears
                 // With ceiling effect the free jet range is first mapped through the ceiling curve
                 // and then scaled by the temperature factor.
                 horizontalRange = GetTorrelioFunction("003_HorizontalRange_CorrectionFactor_For_CeilingEffect").Evaluate(horizontalRange);
-                // This reads the temperature difference from the DataIn property, not from the
-                // dataIn argument.
-                double correctionFactor = GetHorizontalRangeMultiplierByDtEffect(DataIn.RoomSupplyAirDt);
+                double correctionFactor = GetHorizontalRangeMultiplierByDtEffect(dataIn.RoomSupplyAirDt);
                 horizontalRange *= correctionFactor;
             }
 

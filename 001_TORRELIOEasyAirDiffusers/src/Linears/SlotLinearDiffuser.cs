@@ -118,14 +118,14 @@ namespace TORRELIO.EasyAirDiffusers.Linears
         }
 
         /// <summary>
-        /// The dataIn argument is ignored; the slot count and mode both come from this.DataIn. The
-        /// slot count is parsed before the mode check, so a malformed size throws even for exhaust.
+        /// The slot count and mode both come from dataIn. The slot count is parsed before the mode
+        /// check, so a malformed size throws even for exhaust.
         /// </summary>
         public override double GetHorizontalRangeAt0Dot37Mps(AirDiffuserDataIn dataIn, double effectiveVelocityMps)
         {
-            int numberOfSlots = SlotLinearDiffuser.GetNumberOfSlots(this.DataIn.CommercialSize);
+            int numberOfSlots = SlotLinearDiffuser.GetNumberOfSlots(dataIn.CommercialSize);
 
-            if (!this.DataIn.IsWorkingInSupplyMode())
+            if (!dataIn.IsWorkingInSupplyMode())
             {
                 return 0;
             }
