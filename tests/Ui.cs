@@ -89,6 +89,20 @@ namespace TORRELIO.Tests {
             }
         }
 
+        /// <summary>Types a path into a file dialog's name box and presses its Open or Save button.</summary>
+        internal static Action<Form> FileName(string path) {
+            return dialog => {
+                var controls = dialog.Controls.Cast<Control>().ToList();
+                controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                controls.OfType<Button>().Single(b => b.Visible && b.Text != "Cancel").PerformClick();
+            };
+        }
+
+        /// <summary>The text of a message box (Mono's own form keeps it in this field).</summary>
+        internal static string Message(Form messageBox) {
+            return Get<string>(messageBox, "msgbox_text");
+        }
+
         /// <summary>Closes a dialog with the given result, as its button would.</summary>
         internal static Action<Form> Answer(DialogResult result) {
             return dialog => dialog.DialogResult = result;

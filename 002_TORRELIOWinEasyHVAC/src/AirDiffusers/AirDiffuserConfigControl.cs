@@ -1007,7 +1007,7 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             SaveDataIn();
             UpdateSelectionGrid();
 
-            // A null result, meaning nothing was found, counts as an error. The detail area and
+            // A result with an error, or no result, counts as an error. The detail area and
             // drawing are hidden so that stale data from the previous selection is never shown.
             if (ShowErrorsIfExits(_selectedDataOut))
             {
@@ -1046,12 +1046,15 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             }
             else
             {
-                ShowErrorMessage("No results found!");
-                _selectedDataOut = null;
+                // The search drops results with errors, so the input's own calculation tells
+                // which value is out of range.
+                _selectedDataOut = _diffuser.GetCalculation(_diffuser.DataIn);
             }
             // With only one result the grid adds nothing, so it is shown only when there are at
-            // least two candidates.
+            // least two candidates. Showing it selects its first row, which is not a user's pick.
+            _torrelioGrid.SuspendEvents();
             _torrelioGrid.Visible = _results.Count > 1;
+            _torrelioGrid.ResumeEvents();
         }
 
         private void UpdateSelectedDataOutView(bool updateOptions)
@@ -1220,9 +1223,11 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             if (dOut.ProductCode.StartsWith("DC-YET"))
             {
                 var velocity = dOut.Velocity;
-                var dcYet = _diffuser as SlotLinearDiffuser;
+                // The DC-YET helpers read the slots from DataIn, so a copy takes this result's size.
+                var dcYet = _diffuser.Clone() as SlotLinearDiffuser;
                 if (dcYet != null)
                 {
+                    dcYet.DataIn.SetAirDiffuserSize(dOut);
                     dRow = daTable.NewRow();
                     dRow[0] = Translator.GetText("PressureDropSupply");
                     dRow[1] = dcYet.GetPressureDropSupplyMode(velocity).ToPascals();
