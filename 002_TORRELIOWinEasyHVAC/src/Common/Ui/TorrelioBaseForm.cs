@@ -25,7 +25,6 @@ namespace TORRELIO.WinEasyHVAC.Common.Ui
 
         public virtual void ApplyTheme()
         {
-            AppTheme.ApplyStyleToMultipleControls(Controls, null);
         }
 
         public virtual void LoadTexts()

@@ -15,7 +15,6 @@ namespace TORRELIO.WinEasyHVAC.Common.Ui
 
         public virtual void ApplyTheme()
         {
-            Program.AppTheme.ApplyStyleToMultipleControls(Controls, null);
         }
 
         public virtual void LoadTexts()
