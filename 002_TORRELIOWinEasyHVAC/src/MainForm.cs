@@ -271,7 +271,7 @@ namespace TORRELIO.WinEasyHVAC
 			{
 				url = string.Format("http://{0}", url);
 			}
-			System.Diagnostics.Process.Start(url);
+			IoServices.OpenWithDefaultProgram(url);
 		}
 
 		private void _btnTools_Click(object sender, EventArgs e)

@@ -1,6 +1,5 @@
 // Stand-in for Syncfusion.Pdf.PdfDocument, part of a paid report library that is not served: the
 // PDF that DocToPDFConverter.ConvertToPDF made, held in memory until it is saved.
-using System;
 using System.IO;
 
 namespace Syncfusion.Pdf {
@@ -12,7 +11,6 @@ namespace Syncfusion.Pdf {
         }
 
         public void Save(string path) {
-            if (_content == null) throw new ObjectDisposedException(nameof(PdfDocument));
             File.WriteAllBytes(path, _content);
         }
 

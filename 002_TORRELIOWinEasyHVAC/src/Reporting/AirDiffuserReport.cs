@@ -1610,6 +1610,13 @@ namespace TORRELIO.WinEasyHVAC.Reporting
                 rows = 13;
             }
 
+            // TLA and TLQ write one vertical-range row, not two, when VerticalRangeAt0Dot5 is not
+            // positive; TLL's 13 already counts it that way.
+            if (!isTll && !(data.VerticalRangeAt0Dot5 > 0d))
+            {
+                rows--;
+            }
+
             int columns = 2;
             IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
 

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Windows.Forms;
 using TORRELIO.WinEasyHVAC.Common.Ui;
 using TORRELIO.WinEasyHVAC.ProjectModel;
@@ -39,6 +38,7 @@ namespace TORRELIO.WinEasyHVAC.Reporting
       {
         parentForm.ShowWaitCursor();
         parentForm.Refresh();
+        var written = true;
         if (options.UseWordFormat)
         {
             report.CreateTechnicalReport(saveFileDialog.FileName, project, Program.AppSettings.ReportLanguageCode);
@@ -51,13 +51,12 @@ namespace TORRELIO.WinEasyHVAC.Reporting
           if (!IoServices.ExistsFolder(tempFolder)) IoServices.CreateFolder(tempFolder);
           var tempFullFilename = tempFolder + "tempDoc.doc";
           report.CreateTechnicalReport(tempFullFilename, project, Program.AppSettings.ReportLanguageCode);
-          // The conversion result is not checked, so a failed conversion still reaches
-          // Process.Start below.
-          report.ConvertWordToPdf(tempFullFilename, saveFileDialog.FileName);
+          written = report.ConvertWordToPdf(tempFullFilename, saveFileDialog.FileName);
         }
 
         parentForm.RestoreCursor();
-        Process.Start(saveFileDialog.FileName);
+        // A failed conversion opens nothing, not an older file of the same name.
+        if (written) IoServices.OpenWithDefaultProgram(saveFileDialog.FileName);
       }
 
       // Runs even when the dialog is cancelled, removing the temp folder and its tempDoc.doc

@@ -1,6 +1,7 @@
 namespace TORRELIO.WinEasyHVAC.Services
 {
     using System;
+    using System.Diagnostics;
     using System.IO;
     using System.Linq;
     using System.Xml.Serialization;
@@ -38,6 +39,21 @@ namespace TORRELIO.WinEasyHVAC.Services
         internal static bool ExistsFile(string fullFilePath)
         {
             return File.Exists(fullFilePath);
+        }
+
+        /// <summary>
+        /// Opens a file, folder or web address with the desktop's program for it. Mono's shell
+        /// execute does not reach xdg-open, so on Linux xdg-open is started directly, with the
+        /// Windows separators the program's paths are built with turned into Linux ones.
+        /// </summary>
+        internal static void OpenWithDefaultProgram(string fileOrUrl)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + fileOrUrl.Replace('\\', '/') + "\"");
+                return;
+            }
+            Process.Start(fileOrUrl);
         }
 
         /// <summary>

@@ -167,7 +167,7 @@ namespace TORRELIO.WinEasyHVAC.Tools
                 return;
             }
 
-            System.Diagnostics.Process.Start(dlg.SelectedPath);
+            IoServices.OpenWithDefaultProgram(dlg.SelectedPath);
         }
     }
 }
