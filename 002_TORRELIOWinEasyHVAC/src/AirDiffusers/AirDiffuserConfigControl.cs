@@ -1218,8 +1218,8 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
 
             // DC-YET rows get separate supply, exhaust and G2-filter pressure drops and sound
             // powers, all computed from the result's velocity. The generic pressure drop and sound
-            // power rows are skipped. If the diffuser is not a SlotLinearDiffuser, none of these rows are
-            // added.
+            // power rows are skipped. If the diffuser is not a SlotLinearDiffuser, none of these
+            // rows are added.
             if (dOut.ProductCode.StartsWith("DC-YET"))
             {
                 var velocity = dOut.Velocity;

@@ -193,8 +193,9 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
             else if (productId.StartsWith("DC-YET"))
             {
-                // The cast gives null if the clone is not a SlotLinearDiffuser. The DC-YET writer calls members
-                // of ad straight away, so this prefix must only be used by SlotLinearDiffuser products.
+                // The cast gives null if the clone is not a SlotLinearDiffuser. The DC-YET writer
+                // calls members of ad straight away, so this prefix must only be used by
+                // SlotLinearDiffuser products.
                 this.WriteDetailsTablesForDcYet(section, adCopy as SlotLinearDiffuser);
             }
             else if (productId.StartsWith("LO/"))
