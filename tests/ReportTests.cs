@@ -59,10 +59,15 @@ namespace TORRELIO.Tests {
 
             var pages = AssertReport(pdf, project, "EN");
             // The logo on every page, a photo and a drawing per item, each scaled into its box
-            // (160 x 54, 125 x 125, 499 x 225): placed width = pixels * 72 / ppi.
-            var widths = Run("pdfimages", $"-list \"{pdf}\"").Split('\n').Skip(2).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                .Where(c => c.Length > 12 && c[2] == "image").Select(c => (int)Math.Round(int.Parse(c[3]) * 72.0 / int.Parse(c[12]) / 5) * 5);
+            // (160 x 54, 125 x 125, 499 x 225).
+            var widths = Images(pdf).Select(image => image.Width);
             Assert.Equal(new[] { (125, 18), (160, pages), (300, 18) }, widths.GroupBy(w => w).OrderBy(g => g.Key).Select(g => (g.Key, g.Count())));
+        }
+
+        /// <summary>The PDF's images: the page each is on, from 1, and its placed width = pixels * 72 / ppi.</summary>
+        private static (int Page, int Width)[] Images(string pdf) {
+            return Run("pdfimages", $"-list \"{pdf}\"").Split('\n').Skip(2).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(c => c.Length > 12 && c[2] == "image").Select(c => (int.Parse(c[0]), (int)Math.Round(int.Parse(c[3]) * 72.0 / int.Parse(c[12]) / 5) * 5)).ToArray();
         }
 
         [Fact]
@@ -202,7 +207,7 @@ namespace TORRELIO.Tests {
         /// <summary>
         /// Checks the report's text page by page and returns the page count: the presentation
         /// table, then each item from a new page with its code, description, accessories and
-        /// detail table; the header and footer on every page.
+        /// detail table; the header and footer on every page, and no page without content.
         /// </summary>
         private static int AssertReport(string pdf, Project project, string lang) {
             string T(string key) => Regex.Replace(Translator.GetText(key, lang), "\\s+", " ");
@@ -210,9 +215,14 @@ namespace TORRELIO.Tests {
             var n = pages.Length - 1;
             var footer = T("ReportFooterTextPattern").Replace("#Year#", DateTime.Today.Year.ToString()).Replace("#CompanyName#", Program.Company.Name)
                 .Replace("#InfoEmail#", Program.Company.InfoMail).Replace("#Web#", Program.Company.Web);
+            var images = Images(pdf);
             for (var i = 0; i < n; i++) {
-                Assert.Contains($"{T("_lblProjectTreeControlTitle")}: {project.Name} {T("_lblCustomerName")}: {project.Customer.Name} {T("_lblDate")}: {project.Date.ToShortDateString()}", pages[i]);
-                Assert.Contains($"{footer} P. {i + 1}/{n} {Program.Company.SoftwareName} Version v{Program.GetAppVersion()}", pages[i]);
+                var header = $"{T("_lblProjectTreeControlTitle")}: {project.Name} {T("_lblCustomerName")}: {project.Customer.Name} {T("_lblDate")}: {project.Date.ToShortDateString()}";
+                var pageFooter = $"{footer} P. {i + 1}/{n} {Program.Company.SoftwareName} Version v{Program.GetAppVersion()}";
+                Assert.Contains(header, pages[i]);
+                Assert.Contains(pageFooter, pages[i]);
+                // No page holds only the header and footer: an item page without text has its drawing.
+                Assert.True(pages[i].Replace(header, "").Replace(pageFooter, "").Trim() != "" || images.Any(image => image.Page == i + 1 && image.Width != 160), $"page {i + 1} is empty");
             }
             Assert.Contains($"{T("PresentationMsg")} {T("YourReference")} {T("ProductSelection")} {T("_lblQuantity")}", pages[0]);
             var starts = project.Items.Select(item => Array.FindIndex(pages, 1, p => p.Contains(item.Name + " "))).Concat(new[] { n }).ToArray();

@@ -93,9 +93,18 @@ namespace Syncfusion.DocIO.DLS {
                 .Append("\\margbsxn").Append(Twips(pageSetup.Margins.Bottom)).Append('\n');
             WriteHeaderFooter(sb, "\\header", section.HeadersFooters.Header);
             WriteHeaderFooter(sb, "\\footer", section.HeadersFooters.Footer);
+            var pageBreakBefore = false;
             foreach (var item in section.Body) {
                 if (item is WParagraph paragraph) {
-                    WriteParagraph(sb, paragraph, false, "\\par");
+                    // A paragraph that holds only a page break is not written: the next paragraph opens
+                    // the new page (\pagebb, which LibreOffice keeps after a table, unlike a \page that
+                    // opens a paragraph), so no empty paragraph can spill onto a page of its own.
+                    if (paragraph.Items.List.Count > 0 && paragraph.Items.List.TrueForAll(i => i is WBreak)) {
+                        pageBreakBefore = true;
+                        continue;
+                    }
+                    WriteParagraph(sb, paragraph, false, "\\par", pageBreakBefore);
+                    pageBreakBefore = false;
                 } else {
                     WriteTable(sb, (WTable)item);
                 }
@@ -152,13 +161,14 @@ namespace Syncfusion.DocIO.DLS {
             sb.Append(side).Append("\\brdrs\\brdrw").Append(Number(Math.Min(75, Math.Max(1, Twips(lineWidth)))));
         }
 
-        private void WriteParagraph(StringBuilder sb, WParagraph paragraph, bool inTable, string end) {
+        private void WriteParagraph(StringBuilder sb, WParagraph paragraph, bool inTable, string end, bool pageBreakBefore = false) {
             var style = _document.FindStyle(paragraph.StyleName) ?? _document.FindStyle("Normal");
             var characterFormat = StyleCharacterFormat(style, 0);
             sb.Append("\\pard\\plain");
             if (inTable) sb.Append("\\intbl");
             if (style != null) sb.Append("\\s").Append(Number(_styleNumbers[style]));
             AppendParagraphFormat(sb, ParagraphFormat.Merge(StyleParagraphFormat(style, 0), paragraph.ParagraphFormat));
+            if (pageBreakBefore) sb.Append("\\pagebb");
             AppendCharacterFormat(sb, characterFormat);
             sb.Append(' ');
             foreach (var item in paragraph.Items.List) {
@@ -173,11 +183,6 @@ namespace Syncfusion.DocIO.DLS {
                     case WField field:
                         var instruction = field.Type == FieldType.FieldPage ? "PAGE" : "NUMPAGES";
                         sb.Append("{\\field{\\*\\fldinst ").Append(instruction).Append(" }{\\fldrslt 1}}");
-                        break;
-                    case WBreak _:
-                        // LibreOffice drops a \page that opens a paragraph right after a table,
-                        // so the break ends the paragraph before it.
-                        sb.Append("\\par\\page ");
                         break;
                     case WPicture picture:
                         WritePicture(sb, picture);
