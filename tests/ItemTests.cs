@@ -146,6 +146,9 @@ namespace TORRELIO.Tests {
             Ui.Get<ComboBox>(sizing, "_cboWidthRelation").SelectedItem = "≤";
             var results = Ui.Get<DataGridView>(Ui.Get<TorrelioGrid>(sizing, "_torrelioGrid"), "_grid");
             Assert.True(results.Visible);
+            // Its first showing already hides the Id column and shows the captions.
+            Assert.Equal(new[] { "ProductCode", "Caudal (m³/h)", "Pérdida de carga (Pa)", "Potencia sonora [dB(A)]" },
+                         results.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
             Type(sizing, "_txtAirflowPressureDrop", "700");
             Assert.Equal(6, results.Rows.Count);
             Assert.Equal(600, diffuser.DataIn.Width);

@@ -1038,6 +1038,13 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
                 _results = AirDiffuserBase.GetAirDiffuserCalculations(_diffuser, _diffuser.DataIn, widthSelectionType, heightOrSlotsSelectionType);
             }
 
+            // With only one result the grid adds nothing, so it is shown only when there are at
+            // least two candidates. Showing it selects its first row, which is not a user's pick.
+            // It is shown before it is filled: the grid makes its columns only once shown, and
+            // Init hides the Id column and sets the captions on the columns it finds.
+            _torrelioGrid.SuspendEvents();
+            _torrelioGrid.Visible = _results.Count > 1;
+            _torrelioGrid.ResumeEvents();
             if (_results.Count > 0)
             {
                 var daTable = CreateResultsDataTable(_results);
@@ -1050,11 +1057,6 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
                 // which value is out of range.
                 _selectedDataOut = _diffuser.GetCalculation(_diffuser.DataIn);
             }
-            // With only one result the grid adds nothing, so it is shown only when there are at
-            // least two candidates. Showing it selects its first row, which is not a user's pick.
-            _torrelioGrid.SuspendEvents();
-            _torrelioGrid.Visible = _results.Count > 1;
-            _torrelioGrid.ResumeEvents();
         }
 
         private void UpdateSelectedDataOutView(bool updateOptions)
