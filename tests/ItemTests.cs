@@ -310,13 +310,18 @@ namespace TORRELIO.Tests {
                                                                .Select(d => d.ProductId == "H1" ? d.DamperOption : d.CommercialSize));
                 Assert.Equal(codes, opened.Items.Select(i => ((AirDiffuserBase)i.Data).GetCalculation().ProductCode));
 
-                var other = Path.Combine(folder, "Notes.ehv");
-                File.WriteAllText(other, "not a project");
-                string message = null;
-                Ui.Answering(() => Ui.Click(form, "_btnOpen"), Ui.Answer(DialogResult.No), Ui.FileName(other),
-                             box => { message = Ui.Message(box); box.DialogResult = DialogResult.OK; });
-                Assert.Equal(Translator.GetText("MsgErrorOnOpenProject"), message);
-                Assert.Same(opened, Ui.Get<Project>(form, "_project"));
+                File.WriteAllText(Path.Combine(folder, "Notes.ehv"), "not a project");
+                // A project whose item holds a type that is not the program's is refused too.
+                var foreign = (Project)ObjectServices.Clone(opened);
+                foreign.Items[0].Data = new System.Text.StringBuilder();
+                ObjectServices.BinarySerializeObjectToFile(foreign, Path.Combine(folder, "Foreign.ehv"));
+                foreach (var other in new[] { "Notes.ehv", "Foreign.ehv" }) {
+                    string message = null;
+                    Ui.Answering(() => Ui.Click(form, "_btnOpen"), Ui.Answer(DialogResult.No), Ui.FileName(Path.Combine(folder, other)),
+                                 box => { message = Ui.Message(box); box.DialogResult = DialogResult.OK; });
+                    Assert.Equal(Translator.GetText("MsgErrorOnOpenProject"), message);
+                    Assert.Same(opened, Ui.Get<Project>(form, "_project"));
+                }
             }
             finally {
                 Directory.Delete(folder, true);

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using System.Xml.Serialization;
@@ -92,7 +94,7 @@ namespace TORRELIO.EasyAirDiffusers.Services
             var fs = new FileStream(fullFilePath, FileMode.Open);
             fs.Seek(0, SeekOrigin.Begin);
 
-            var bf = new BinaryFormatter(null, new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Clone));
+            var bf = new BinaryFormatter(null, new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Clone)) { Binder = new OwnTypesBinder() };
 
             try
             {
@@ -128,6 +130,28 @@ namespace TORRELIO.EasyAirDiffusers.Services
             ms.Dispose();
 
             return clone;
+        }
+    }
+
+    /// <summary>
+    /// A file read back may name only the program's own types (assemblies TORRELIO.*) and the
+    /// lists that hold them; any other type throws a SerializationException before it is created.
+    /// </summary>
+    internal sealed class OwnTypesBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            var type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsOwn(type))
+                throw new SerializationException(typeName);
+            return type;
+        }
+
+        private static bool IsOwn(Type type)
+        {
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                return IsOwn(type.GetGenericArguments()[0]);
+            return type.Assembly.GetName().Name.StartsWith("TORRELIO.");
         }
     }
 }

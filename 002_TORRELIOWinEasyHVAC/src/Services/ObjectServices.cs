@@ -84,7 +84,10 @@ namespace TORRELIO.WinEasyHVAC.Services
             fs.Seek(0, SeekOrigin.Begin);
             try
             {
-                var formatter = new BinaryFormatter(null, new StreamingContext(StreamingContextStates.Clone));
+                var formatter = new BinaryFormatter(null, new StreamingContext(StreamingContextStates.Clone))
+                {
+                    Binder = new EasyAirDiffusers.Services.OwnTypesBinder()
+                };
                 return formatter.Deserialize(fs);
             }
             finally
