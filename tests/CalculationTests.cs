@@ -112,6 +112,23 @@ namespace TORRELIO.Tests {
         }
 
         [Fact]
+        public void CeilingEffectTurnedOffByTheModeIsOffForDtAndCriticalVelocityToo() {
+            var grille = AirDiffuserBase.CreateAirDiffuser("H1");
+            var asked = grille.CreateDefaultDataIn("H1");
+            asked.SetDiffuserFunction("Exhaust");
+            var notAsked = asked.Clone();
+            notAsked.WithCeilingEffect = false;
+
+            var dataOut = grille.GetCalculation(asked);
+            var expected = grille.GetCalculation(notAsked);
+
+            Assert.True(asked.WithCeilingEffect);
+            Assert.False(dataOut.WithCeilingEffect);
+            Assert.Equal(expected.DtAtHorizontalRange, dataOut.DtAtHorizontalRange);
+            Assert.Equal(0, dataOut.CriticalVelocity);
+        }
+
+        [Fact]
         public void EveryActiveProductCalculatesItsDefaultInput() {
             var models = AirDiffuserBase.GetSupportedAirDiffuserModels();
 

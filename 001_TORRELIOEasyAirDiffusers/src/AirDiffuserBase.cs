@@ -559,14 +559,14 @@ namespace TORRELIO.EasyAirDiffusers
                               "DT (sala - aire salida) fuera de rango admisible.");
                 return dataOut;
             }
-            // This uses the ceiling effect flag from the input, not the possibly overridden
-            // dataOut.WithCeilingEffect. The same holds for the critical velocity below.
-            dataOut.DtAtHorizontalRange = GetDtAtHorizontalRange(dIn.WithCeilingEffect, dIn.RoomSupplyAirDt, dataOut.HorizontalRange);
+            // This uses the ceiling effect flag of the result, which the "100V" outlet and the
+            // non-supply modes turn off. The same holds for the critical velocity below.
+            dataOut.DtAtHorizontalRange = GetDtAtHorizontalRange(dataOut.WithCeilingEffect, dIn.RoomSupplyAirDt, dataOut.HorizontalRange);
 
             dataOut.VerticalRange = GetVerticalRange(dIn, dataOut);
             dataOut.VerticalRangeAt0Dot3 = GetVerticalRangeAt0Dot3Mps(dIn, dataOut);
             dataOut.VerticalRangeAt0Dot5 = GetVerticalRangeAt0Dot5Mps(dIn, dataOut);
-            dataOut.CriticalVelocity = GetCriticalVelocity(dIn.WithCeilingEffect, dIn.RoomSupplyAirDt);
+            dataOut.CriticalVelocity = GetCriticalVelocity(dataOut.WithCeilingEffect, dIn.RoomSupplyAirDt);
 
             dataOut.BladesAngle = dIn.BladeOption;
             dataOut.DamperOpening = dIn.DamperOption;
