@@ -292,6 +292,8 @@ namespace TORRELIO.EasyAirDiffusers
             // filters on.
             if (airDiffuserTemplate.Properties.UseLengthAndSlotsSizes)
             {
+                // The table keys sizes as "600x3V" or as "3/600", as CreateDefaultDataIn reads them.
+                string sizeFormat = airDiffuserTemplate.GetSupportedCommercialSizes()[0].Contains("x") ? "{0}x{1}V" : "{1}/{0}";
                 //use slots along with length
                 foreach (int width in widths)
                 {
@@ -316,10 +318,10 @@ namespace TORRELIO.EasyAirDiffusers
                     {
                         clonedIn.Width = width;
                         clonedIn.Slots = slots;
-                        // Builds the table key in the form width x slots with a trailing V, for
-                        // example width 600 and 3 slots give "600x3V". It must match the Id column
-                        // for the lookup to succeed.
-                        clonedIn.CommercialSize = string.Format("{0}x{1}V", width.ToString("0"), slots.ToString("0"));
+                        // Builds the table key in the table's own form, for example width 600 and
+                        // 3 slots give "600x3V" or "3/600". It must match the Id column for the
+                        // lookup to succeed.
+                        clonedIn.CommercialSize = string.Format(sizeFormat, width.ToString("0"), slots.ToString("0"));
 
                         AirDiffuserDataOut dOut = airDiffuserTemplate.GetCalculation(clonedIn);
                         if (!dOut.HasErrors())

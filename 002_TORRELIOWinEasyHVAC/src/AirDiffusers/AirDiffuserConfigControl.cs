@@ -276,10 +276,9 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             _diffuser.DataIn.Width = width;
             if (_diffuser.Properties.UseLengthAndSlotsSizes)
             {
-                // The commercial size is computed before InitSlots, so it uses the slot text still
-                // in the combo. That text can differ from the slot count InitSlots falls back to.
-                _diffuser.DataIn.CommercialSize = GetCommercialSizeForSlotsDiffusers();
+                // InitSlots first, so the size is built from the slot count the new width offers.
                 InitSlots();
+                _diffuser.DataIn.CommercialSize = GetCommercialSizeForSlotsDiffusers();
             }
             else
             {
@@ -1491,9 +1490,12 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
         private string GetCommercialSizeForSlotsDiffusers()
         {
             // Slot diffusers have no size combo of their own, so the commercial size is built from
-            // the current combo texts. For example, width "600" and slots "2" give "600x2V". The
-            // combos must already hold the new values when this is called.
-            return $"{_cboWidth.Text}x{_cboHeightOrSlots.Text}V";
+            // the current combo texts, in the table's own form. For example, width "600" and slots
+            // "2" give "600x2V" or "2/600". The combos must already hold the new values when this
+            // is called.
+            return _diffuser.GetSupportedCommercialSizes()[0].Contains("x")
+                ? $"{_cboWidth.Text}x{_cboHeightOrSlots.Text}V"
+                : $"{_cboHeightOrSlots.Text}/{_cboWidth.Text}";
         }
 
         protected override void Dispose(bool disposing)
