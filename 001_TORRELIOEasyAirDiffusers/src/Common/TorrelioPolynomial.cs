@@ -84,15 +84,17 @@ namespace TORRELIO.EasyAirDiffusers.Common {
             int size        =   lenA > lenB ? lenA : lenB;
             var result      =   new double[size];
 
+            // Coefficients run highest power first, so they are aligned at their ends: the
+            // shorter list starts size - len places in.
             for(var i = size-1; i > -1; i--) {
                 double aC = 0;
                 double bC = 0;
 
-                if (i < lenA) {
-                    aC = aArray[i];
+                if (i >= size - lenA) {
+                    aC = aArray[i - (size - lenA)];
                 }
-                if (i < lenB) {
-                    bC = bArray[i];
+                if (i >= size - lenB) {
+                    bC = bArray[i - (size - lenB)];
                 }
                 result[i] = aC + bC;
             }

@@ -32,6 +32,10 @@ namespace TORRELIO.EasyAirDiffusers.Data {
             }
             var db = DbOleDb.CreateDataBase(connectionString);
             _dataSet = db.GetFullDataSet();
+            // The price tables, where their database is installed next to the application.
+            if (IoServices.ExistsFile(AppServices.GetAppPath() + "Eadpdb.mdb")) {
+                _dataSetP = DbOleDb.CreateDataBase(CnnStr2).GetFullDataSet();
+            }
         }
 
         internal static DataTable GetDataTable(string tableName) {
@@ -81,8 +85,8 @@ namespace TORRELIO.EasyAirDiffusers.Data {
 
             foreach(DataRow dr in dtDistinct.Rows) {
                 // The value is quoted and its apostrophes doubled so the filter expression stays
-                // valid for text containing a quote.
-                dtUnique.ImportRow(dt.Select(columnName + " = '" + Convert.ToString(dr[0]).Replace("'", "''") + "'")[0]);
+                // valid for text containing a quote; a null value is found with IS NULL.
+                dtUnique.ImportRow(dt.Select(dr[0] == DBNull.Value ? columnName + " IS NULL" : columnName + " = '" + Convert.ToString(dr[0]).Replace("'", "''") + "'")[0]);
             }
 
             return dtUnique;
