@@ -81,6 +81,11 @@ namespace TORRELIO.Tests {
             Ui.Get<NumericUpDown>(view, "_numQuantity").Value = 12;
             Assert.Equal(12, Ui.Get<Project>(form, "_project").Items[1].Qty);
             Assert.Equal("Item 1", first.Name);
+
+            // An item of more than 100 opens with its quantity.
+            first.Qty = 150;
+            Tree(form).SelectedNode = Tree(form).Nodes[0].Nodes[1];
+            Assert.Equal(150, Ui.Get<NumericUpDown>(view, "_numQuantity").Value);
             form.Dispose();
         }
 
@@ -176,6 +181,12 @@ namespace TORRELIO.Tests {
             Assert.True(sizing.HasError(Ui.Get<TextBox>(sizing, "_txtHorizontalRange")));
             Type(sizing, "_txtHorizontalRange", "10");
             Assert.False(sizing.HasAnyError());
+            // A second decimal separator is refused.
+            var separator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            Ui.Get<TextBox>(sizing, "_txtDt").Text = "5" + separator + "5";
+            var key = new KeyPressEventArgs(separator[0]);
+            Ui.Call(Ui.Get<TextBox>(sizing, "_txtDt"), "OnKeyPress", key);
+            Assert.True(key.Handled);
             Type(sizing, "_txtDt", "");
             Assert.Equal(0, diffuser.DataIn.RoomSupplyAirDt);
             Assert.False(Ui.Get<Panel>(sizing, "_pnlMessage").Visible);

@@ -248,6 +248,7 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
             _numQuantity.Name = "_numQuantity";
             _numQuantity.Size = new Size(60, 20);
             _numQuantity.TabIndex = 23;
+            _numQuantity.Maximum = int.MaxValue;
             _numQuantity.Value = 1;
 
             // item name label

@@ -176,7 +176,7 @@ namespace TORRELIO.WinEasyHVAC.Services
                 }
                 else if (key.Equals(decSep))
                 {
-                    if (TextServices.CountNumberOfSubstringInString(decSep, txt.Text) > 1)
+                    if (TextServices.CountNumberOfSubstringInString(decSep, txt.Text) > 0)
                     {
                         e.Handled = true;
                     }

@@ -12,7 +12,7 @@ namespace TORRELIO.WinEasyHVAC.Services
 
         internal static int CountNumberOfSubstringInString(string searchString,string sourceString)
         {
-            return sourceString.Length - sourceString.Replace(searchString, string.Empty).Length;
+            return (sourceString.Length - sourceString.Replace(searchString, string.Empty).Length) / searchString.Length;
         }
 
         internal static string GetSubstring(
