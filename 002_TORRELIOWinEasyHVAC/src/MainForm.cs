@@ -617,6 +617,8 @@ namespace TORRELIO.WinEasyHVAC
 			SplitContainer.Panel1Collapsed = false;
 
 			SplitContainer.BackColor = AppTheme.HighLightColor;
+			// The previous project's tree goes with its handles and handlers.
+			_projectTreeControl?.Dispose();
 			_projectTreeControl = new ProjectTreeControl();
 			_projectTreeControl.AddNewItemRequired += ProjectTreeControlAddNewItemRequired;
 			_projectTreeControl.CreateNewItemFromThisRequired += ProjectTreeControl_CreateNewItemFromThisRequired;

@@ -8,6 +8,8 @@ namespace TORRELIO.WinEasyHVAC.Controls
 {
     public partial class TorrelioCard : TorrelioControlBase
     {
+        private bool _handlersAdded;
+
         public TorrelioCard()
         {
             InitializeComponent();
@@ -35,6 +37,9 @@ namespace TORRELIO.WinEasyHVAC.Controls
         /// </summary>
         private void AddEventHandlers()
         {
+            // A later Init attaches nothing more, so one click raises Click once.
+            if (_handlersAdded) return;
+            _handlersAdded = true;
             _pbImage.Click += Control_Clicked;
             _btn.Click += Control_Clicked;
             _lblTitle.Click += Control_Clicked;
@@ -65,13 +70,15 @@ namespace TORRELIO.WinEasyHVAC.Controls
             _pbImage.Image = image;
             _lblTitle.Text = title;
             _lblContent.Text = content;
-            // Nothing sets the text panel visible again, so once hidden here it stays hidden on a
-            // later Init.
+            // The text panel shows only when there is a title or content.
             if (string.IsNullOrEmpty(title) && string.IsNullOrEmpty(content))
             {
                 _pnlTexts.Visible = false;
             }
-            // Calling Init twice makes one click raise Click twice.
+            else
+            {
+                _pnlTexts.Visible = true;
+            }
             AddEventHandlers();
             ResumeEvents();
         }

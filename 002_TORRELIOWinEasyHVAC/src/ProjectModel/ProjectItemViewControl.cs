@@ -33,6 +33,7 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
         /// leaving without typing reports nothing.
         /// </summary>
         private bool _renamingItem;
+        private bool _handlersAdded;
         public ProjectItemViewControl()
         {
             InitializeComponent();
@@ -58,6 +59,10 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
 
         private void AddEventHandlers()
         {
+            // Init runs again for each item shown; the handlers are attached once.
+            if (_handlersAdded)
+                return;
+            _handlersAdded = true;
             _txtItemName.TextChanged += TxtItemNameTextChanged;
             _txtItemName.Validated += _txtItemName_Validated;
             _txtItemName.KeyPress += _txtItemName_KeyPress;
@@ -187,9 +192,14 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
             _diffuserConfiguratorControl = new AirDiffuserConfigControl();
             // If the configurator cannot take this item, the page keeps its previous content.
             if (!_diffuserConfiguratorControl.Init(Pitem))
+            {
+                _diffuserConfiguratorControl.Dispose();
                 return;
+            }
             _diffuserConfiguratorControl.Dock = DockStyle.Fill;
-            _tabPageConfigurator.Controls.Clear();
+            // The previous configurator is disposed as it leaves the page.
+            while (_tabPageConfigurator.Controls.Count > 0)
+                _tabPageConfigurator.Controls[0].Dispose();
             _tabPageConfigurator.Controls.Add(_diffuserConfiguratorControl);
         }
 

@@ -69,12 +69,12 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel {
     }
 
     /// <summary>
-    /// Texts load only on the first call. The tree is then rebuilt from p and the theme applied.
+    /// Handlers and texts load only on the first call. The tree is then rebuilt from p and the
+    /// theme applied.
     /// </summary>
     internal void Init(Project p) {
-      Init();
-
       if (!_textsLoaded) {
+        Init();
         LoadTexts();
         _textsLoaded = true;
       }

@@ -10,6 +10,8 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
     {
         internal Project Project { get; set; }
 
+        private bool _handlersAdded;
+
         public ProjectViewControl()
         {
             InitializeComponent();
@@ -48,6 +50,9 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
 
         private void AddEventHandlers()
         {
+            // Init runs again for each project opened; the handlers are attached once.
+            if (_handlersAdded) return;
+            _handlersAdded = true;
             _txtAltitude.KeyPress += _txtAltitude_KeyPress;
             _txtAltitude.TextChanged += _txtAltitude_TextChanged;
             _txtProjectName.TextChanged += TxtProjectNameTextChanged;
@@ -106,8 +111,8 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
 
         /// <summary>
         /// Order matters: handlers are attached only after ReadProjectData, inside SuspendEvents,
-        /// so filling the fields never writes back to the project. Each call attaches the handlers
-        /// again.
+        /// so filling the fields never writes back to the project. Only the first call attaches
+        /// the handlers.
         /// </summary>
         internal void Init(Project p)
         {
