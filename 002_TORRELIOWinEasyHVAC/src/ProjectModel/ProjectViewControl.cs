@@ -137,8 +137,7 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
         {
             if (Project == null) return;
             ReadProjectName();
-            // Format "0" rounds to whole units, so 123.6 shows as 124.
-            _txtAltitude.Text = Project.Altitude.ToString("0");
+            _txtAltitude.Text = Project.Altitude.ToString();
             _dateTimePicker.Value = Project.Date;
             _txtCustomerName.Text = Project.Customer.Name;
             _txtNotes.Text = Project.Notes;
