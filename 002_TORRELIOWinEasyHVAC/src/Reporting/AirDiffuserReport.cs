@@ -722,7 +722,7 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             int rows = 9;
             if (!data.IsWorkingInSupplyMode())
             {
-                rows = 10;
+                rows = 6;
             }
 
             int columns = 2;

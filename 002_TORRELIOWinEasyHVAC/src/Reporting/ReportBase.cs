@@ -61,30 +61,36 @@ namespace TORRELIO.WinEasyHVAC.Reporting
       WriteHeader(section, p);
       WriteFooter(section);
       doc.Save(reportFullPath, FormatType.Doc);      
+      doc.Close();
     }
 
     /// <summary>
-    /// Returns false on any exception instead of throwing; on failure the documents and converter
-    /// are not closed.
+    /// Returns false on any exception instead of throwing; the documents and converter are closed
+    /// either way.
     /// </summary>
     internal bool ConvertWordToPdf(string wordDocFullPath, string pdfDocFullPath)
     {
+      WordDocument doc = null;
+      PdfDocument pdfDoc = null;
+      var docToPdfConverter = new DocToPDFConverter();
       try
       {
-        var doc = new WordDocument(wordDocFullPath, FormatType.Automatic);
+        doc = new WordDocument(wordDocFullPath, FormatType.Automatic);
 
-        var docToPdfConverter = new DocToPDFConverter();
-        var pdfDoc = docToPdfConverter.ConvertToPDF(doc);
+        pdfDoc = docToPdfConverter.ConvertToPDF(doc);
         pdfDoc.Save(pdfDocFullPath);
-        doc.Close();
-        pdfDoc.Close();
-        docToPdfConverter.Dispose();
         
         return true;
       }
       catch (Exception)
       {
         return false;
+      }
+      finally
+      {
+        doc?.Close();
+        pdfDoc?.Close();
+        docToPdfConverter.Dispose();
       }
     }
 
