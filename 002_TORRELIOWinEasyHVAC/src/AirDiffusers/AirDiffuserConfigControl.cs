@@ -739,13 +739,11 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
                     {
                         hasDoubleBladeAngle = true;
                     }
-                    // An option containing "D" enables the help button. The loop stops at the
-                    // first such option, which can happen before a "/" option later in the list is
-                    // seen.
+                    // An option containing "D" enables the help button. The loop goes on, so a "/"
+                    // option later in the list is still seen.
                     if (bladeAngle.ToUpper().Contains("D"))
                     {
                         _btnBladesAngleHelp.Visible = true;
-                        break;
                     }
                 }
             }
