@@ -11,9 +11,9 @@ namespace TORRELIO.EasyAirDiffusers.Data {
     /// </summary>
     internal sealed class DataBase {
         private readonly DataSet _dataSet;
-        private readonly DataSet _dataSetP;
-        private static readonly string CnnStr1 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppServices.GetAppPath() + "EasyAirDiffusersDataBase.mdb";
-        private static readonly string CnnStr2 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppServices.GetAppPath() + "Eadpdb.mdb";
+        private readonly DataSet _priceDataSet;
+        private static readonly string CatalogueConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppServices.GetAppPath() + "EasyAirDiffusersDataBase.mdb";
+        private static readonly string PriceConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppServices.GetAppPath() + "Eadpdb.mdb";
 
         public enum SortType { Ascending=0, Descending };
 
@@ -34,7 +34,7 @@ namespace TORRELIO.EasyAirDiffusers.Data {
             _dataSet = db.GetFullDataSet();
             // The price tables, where their database is installed next to the application.
             if (IoServices.ExistsFile(AppServices.GetAppPath() + "Eadpdb.mdb")) {
-                _dataSetP = DbOleDb.CreateDataBase(CnnStr2).GetFullDataSet();
+                _priceDataSet = DbOleDb.CreateDataBase(PriceConnectionString).GetFullDataSet();
             }
         }
 
@@ -47,13 +47,13 @@ namespace TORRELIO.EasyAirDiffusers.Data {
             return GetDataTable("T3_ProductsConfig");
         }
 
-        internal static DataTable GetDataTableP(string tableName) {
-            return Instance._dataSetP.Tables[tableName];
+        internal static DataTable GetPriceDataTable(string tableName) {
+            return Instance._priceDataSet.Tables[tableName];
         }
 
         internal static double GetPriceStandarDamperR(int width, int height) {
             var filter = $"L={width} AND H={height}";
-            var dt     =  GetDataTableP("R");
+            var dt     =  GetPriceDataTable("R");
 
             dt = Select(dt, filter);
             if (dt == null) {

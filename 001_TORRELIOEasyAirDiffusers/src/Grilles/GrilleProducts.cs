@@ -278,7 +278,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             double price = 0;
 
             // No null check on the table before Select, unlike STAR.TR.
-            DataTable dataTable = DataBase.GetDataTableP("HO");
+            DataTable dataTable = DataBase.GetPriceDataTable("HO");
 
             int width = airDiffuserDataOut.Width;
             int height = airDiffuserDataOut.Height;

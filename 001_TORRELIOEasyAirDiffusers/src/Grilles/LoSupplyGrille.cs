@@ -121,7 +121,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             // First get price table for this family.
 
-            var priceDataTable = Data.DataBase.GetDataTableP("LO");
+            var priceDataTable = Data.DataBase.GetPriceDataTable("LO");
             int width = Convert.ToInt32(airDiffuserDataOut.Width);
             int height = Convert.ToInt32(airDiffuserDataOut.Height);
             

@@ -115,7 +115,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             var productPrice = 0.0;
 
-            var dataTable = TORRELIO.EasyAirDiffusers.Data.DataBase.GetDataTableP("VO");
+            var dataTable = TORRELIO.EasyAirDiffusers.Data.DataBase.GetPriceDataTable("VO");
             var L = airDiffuserDataOut.Width;
             var H = airDiffuserDataOut.Height;          
 

@@ -88,7 +88,7 @@ namespace TORRELIO.EasyAirDiffusers.Linears
 
 
             // If the table is missing, the price stays 0 rather than raising an error.
-            DataTable dataTable = DataBase.GetDataTableP("STAR_TR");
+            DataTable dataTable = DataBase.GetPriceDataTable("STAR_TR");
 
             if (dataTable != null)
             {

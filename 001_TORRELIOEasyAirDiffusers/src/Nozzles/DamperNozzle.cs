@@ -96,7 +96,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
             string productCode = airDiffuserDataOut.ProductCode;
             double price = 0;
             DataTable priceComplete;
-            priceComplete = DataBase.GetDataTableP("TLA");
+            priceComplete = DataBase.GetPriceDataTable("TLA");
             if (priceComplete != null)
             {
                 string commercialSize = airDiffuserDataOut.CommercialSize;

@@ -158,7 +158,7 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
 
             double price = 0.0;
 
-            var prices = DataBase.GetDataTableP("AWT");
+            var prices = DataBase.GetPriceDataTable("AWT");
 
 
             var commercialSize = airDiffuserDataOut.CommercialSize;
