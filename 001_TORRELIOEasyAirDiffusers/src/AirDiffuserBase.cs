@@ -14,7 +14,6 @@ using TORRELIO.EasyAirDiffusers.Plenum;
 using TORRELIO.EasyAirDiffusers.Rectangulars;
 using TORRELIO.EasyAirDiffusers.Rotationals;
 using TORRELIO.EasyAirDiffusers.Services;
-using CalculationServices = TORRELIO.EasyAirDiffusers.Services.CalculationServices;
 
 namespace TORRELIO.EasyAirDiffusers
 {
@@ -277,9 +276,8 @@ namespace TORRELIO.EasyAirDiffusers
             {
                 //less or equal
                 var supportedWidths = airDiffuserTemplate.GetSupportedWidths();
-                foreach (int candidateWidth in supportedWidths)
+                foreach (int supportedWidth in supportedWidths)
                 {
-                    int supportedWidth = candidateWidth;
                     // Supported widths come back sorted ascending, so candidates are tried from
                     // smallest to largest.
                     if (supportedWidth <= dataIn.Width)
@@ -303,12 +301,9 @@ namespace TORRELIO.EasyAirDiffusers
                     else
                     {
                         //less or equal
-                        int w = width; //replace to avoid ReSharper warning
-
-                        var supportedSlots = airDiffuserTemplate.GetSupportedSlots(w);
-                        foreach (int candidateSlot in supportedSlots)
+                        var supportedSlots = airDiffuserTemplate.GetSupportedSlots(width);
+                        foreach (int supportedSlot in supportedSlots)
                         {
-                            int supportedSlot = candidateSlot;
                             if (supportedSlot <= dataIn.Slots)
                                 slotsCollection.Add(supportedSlot);
                         }
@@ -332,9 +327,8 @@ namespace TORRELIO.EasyAirDiffusers
             else
             {
                 //use height along with length
-                foreach (int candidateWidth in widths)
+                foreach (int width in widths)
                 {
-                    int width = candidateWidth;
                     List<int> heights = new List<int>();
                     if (heightOrSlotsRelation == "=")
                         heights.Add(dataIn.Height);
@@ -342,17 +336,15 @@ namespace TORRELIO.EasyAirDiffusers
                     {
                         //less or equal
                         var supportedHeights = airDiffuserTemplate.GetSupportedHeights(width);
-                        foreach (int candidateHeight in supportedHeights)
+                        foreach (int supportedHeight in supportedHeights)
                         {
-                            int supportedHeight = candidateHeight;
                             if (supportedHeight <= dataIn.Height)
                                 heights.Add(supportedHeight);
                         }
                     }
 
-                    foreach (int candidateHeight in heights)
+                    foreach (int height in heights)
                     {
-                        int height = candidateHeight;
                         clonedIn.Width = width;
                         clonedIn.Height = height;
 
@@ -395,9 +387,8 @@ namespace TORRELIO.EasyAirDiffusers
                 }
             }
 
-            foreach (string candidateSize in commercialSizes)
+            foreach (string commercialSize in commercialSizes)
             {
-                string commercialSize = candidateSize; //replace to avoid ReSharper warning
                 clonedIn.CommercialSize = commercialSize;
 
                 AirDiffuserDataOut dOut = airDiffuserTemplate.GetCalculation(clonedIn);
@@ -527,9 +518,9 @@ namespace TORRELIO.EasyAirDiffusers
                 if (dIn.HorizontalRange >= 0d)
                 {
                     //checking horizontal range range is mandatory
-                    velocityInterval = GetHorizontalRangeInterval();
-                    dataOut.HorizontalRangeInterval = velocityInterval.Clone();
-                    if (!velocityInterval.Contains(dataOut.HorizontalRange))
+                    TorrelioInterval horizontalRangeInterval = GetHorizontalRangeInterval();
+                    dataOut.HorizontalRangeInterval = horizontalRangeInterval.Clone();
+                    if (!horizontalRangeInterval.Contains(dataOut.HorizontalRange))
                     {
                         dataOut.SetError((int)AirDiffuserErrors.HorizontalRange,
                                       "Alcance horizontal de la vena de aire del difusor fuera de rango.");
@@ -598,11 +589,9 @@ namespace TORRELIO.EasyAirDiffusers
         /// </summary>
         internal double GetAirVelocity(double airFlowM3Ph, double effectiveSurface)
         {
-            double mps = airFlowM3Ph/3600;
-            double effMps = effectiveSurface;
+            double airflowM3Ps = airFlowM3Ph/3600;
 
-            double res = Math.Round(mps/effMps, 2);
-            return res;
+            return Math.Round(airflowM3Ps/effectiveSurface, 2);
         }
 
         internal double GetAirVelocity(AirDiffuserDataIn dataIn)
@@ -642,8 +631,7 @@ namespace TORRELIO.EasyAirDiffusers
             }
 
             DataTable fDataTable = DataBase.Select(dataTable, filter);
-            double iEffectiveSurface = Convert.ToDouble(fDataTable.Rows[0]["EffectiveSurface"]);
-            return iEffectiveSurface;
+            return Convert.ToDouble(fDataTable.Rows[0]["EffectiveSurface"]);
         }
 
         /// <summary>
@@ -744,11 +732,11 @@ namespace TORRELIO.EasyAirDiffusers
         /// </summary>
         public virtual TorrelioInterval GetAirVelocityRange()
         {
-            ITorrelioFunction hMin = GetTorrelioFunction("VeffMin");
-            double min = hMin.Evaluate(0);
+            ITorrelioFunction vMin = GetTorrelioFunction("VeffMin");
+            double min = vMin.Evaluate(0);
 
-            ITorrelioFunction hMax = GetTorrelioFunction("VeffMax");
-            double max = hMax.Evaluate(0);
+            ITorrelioFunction vMax = GetTorrelioFunction("VeffMax");
+            double max = vMax.Evaluate(0);
 
             return new TorrelioInterval(min, max);
         }
@@ -763,10 +751,10 @@ namespace TORRELIO.EasyAirDiffusers
             TorrelioInterval velRange = GetAirVelocityRange();
             double effS = GetEffectiveSurface(dataIn);
 
-            double aMax = Math.Ceiling(CalculationServices.GetAirflow(velRange.MinValue, effS));
-            double aMin = Math.Floor(CalculationServices.GetAirflow(velRange.MaxValue, effS));
+            double airflowAtMinVelocity = Math.Ceiling(CalculationServices.GetAirflow(velRange.MinValue, effS));
+            double airflowAtMaxVelocity = Math.Floor(CalculationServices.GetAirflow(velRange.MaxValue, effS));
 
-            return new TorrelioInterval(aMax, aMin);
+            return new TorrelioInterval(airflowAtMinVelocity, airflowAtMaxVelocity);
         }
 
         /// <summary>
@@ -776,10 +764,10 @@ namespace TORRELIO.EasyAirDiffusers
         public TorrelioInterval GetPressureDropRange(AirDiffuserDataIn dataIn)
         {
             TorrelioInterval veloRange = GetAirVelocityRange();
-            double pMax = GetPressureDrop(dataIn, veloRange.MinValue);
-            double pMin = GetPressureDrop(dataIn, veloRange.MaxValue);
+            double pressureDropAtMinVelocity = GetPressureDrop(dataIn, veloRange.MinValue);
+            double pressureDropAtMaxVelocity = GetPressureDrop(dataIn, veloRange.MaxValue);
 
-            return new TorrelioInterval(pMax, pMin);
+            return new TorrelioInterval(pressureDropAtMinVelocity, pressureDropAtMaxVelocity);
         }
 
         /// <summary>
@@ -867,22 +855,22 @@ namespace TORRELIO.EasyAirDiffusers
                 if (defaultAirDiffuserDataIn.CommercialSize.Contains("x"))
                 {
                     //Ancho x Slots
-                    string[] slots = defaultAirDiffuserDataIn.CommercialSize.Split("x");
-                    if (slots.Length != 2)
+                    string[] sizeParts = defaultAirDiffuserDataIn.CommercialSize.Split("x");
+                    if (sizeParts.Length != 2)
                         throw new Exception("CreateDefaultDataIn()");
                     
-                    defaultAirDiffuserDataIn.Width = Convert.ToInt32(slots[0]);
-                    defaultAirDiffuserDataIn.Slots = Convert.ToInt32(slots[1].Replace("V", ""));
+                    defaultAirDiffuserDataIn.Width = Convert.ToInt32(sizeParts[0]);
+                    defaultAirDiffuserDataIn.Slots = Convert.ToInt32(sizeParts[1].Replace("V", ""));
                 }
                 else
                 {
                     //Slots/Ancho
-                    string[] slots = defaultAirDiffuserDataIn.CommercialSize.Split("/");
-                    if (slots.Length != 2)
+                    string[] sizeParts = defaultAirDiffuserDataIn.CommercialSize.Split("/");
+                    if (sizeParts.Length != 2)
                         throw new Exception("CreateDefaultDataIn()");
 
-                    defaultAirDiffuserDataIn.Slots = Convert.ToInt32(slots[0]);
-                    defaultAirDiffuserDataIn.Width = Convert.ToInt32(slots[1]);
+                    defaultAirDiffuserDataIn.Slots = Convert.ToInt32(sizeParts[0]);
+                    defaultAirDiffuserDataIn.Width = Convert.ToInt32(sizeParts[1]);
                 }
             }
             else
@@ -939,28 +927,28 @@ namespace TORRELIO.EasyAirDiffusers
         public double GetAirflowFromPressureDrop(AirDiffuserDataIn dataIn, double pressureDrop)
         {
             //get the airflow range
-            TorrelioInterval rAirflow = GetAirflowRange(dataIn);
-            double aMax = rAirflow.MaxValue;
-            double aMin = rAirflow.MinValue;
+            TorrelioInterval airflowRange = GetAirflowRange(dataIn);
+            double aMax = airflowRange.MaxValue;
+            double aMin = airflowRange.MinValue;
 
             //check the limits
-            double pressP = GetPressureDropByAirflow(dataIn, aMax);
+            double pressureDropAtMaxAirflow = GetPressureDropByAirflow(dataIn, aMax);
             // The bound read as MaxValue is taken as the airflow giving the highest pressure drop.
             // A target above it cannot be reached.
-            if (pressureDrop > pressP)
+            if (pressureDrop > pressureDropAtMaxAirflow)
                 return -1d;
 
-            double pressL = GetPressureDropByAirflow(dataIn, aMin);
-            if (pressureDrop < pressL)
+            double pressureDropAtMinAirflow = GetPressureDropByAirflow(dataIn, aMin);
+            if (pressureDrop < pressureDropAtMinAirflow)
                 return -1d;
 
             //return the medium airflow
-            double aMed = (aMax + aMin) / 2.0f; //initial aMed employed for searching
+            double aMed = (aMax + aMin) / 2.0; //initial aMed employed for searching
 
-            double pressM = GetPressureDropByAirflow(dataIn, aMed); //initial pMed employed for searching
-            double pressLast = Math.Abs(pressM - pressureDrop); //initial pAprox emplezado para filtrar
+            double pressM = GetPressureDropByAirflow(dataIn, aMed); //initial pressM employed for searching
+            double pressureDropError = Math.Abs(pressM - pressureDrop); //initial error employed for filtering
 
-            for (int i = 0; pressLast > 0.04 && i < 25; i++) //advanced search (25 repetitions limit)
+            for (int i = 0; pressureDropError > 0.04 && i < 25; i++) //advanced search (25 repetitions limit)
             {
                 // When the current drop is too low, the lower bound moves up to aMed, and aMed
                 // becomes the midpoint of the new interval. The else branch mirrors this toward
@@ -969,16 +957,16 @@ namespace TORRELIO.EasyAirDiffusers
                 if (pressM < pressureDrop)
                 {
                     aMin = aMed;
-                    aMed += (aMax - aMin) / 2.0f;
+                    aMed += (aMax - aMin) / 2.0;
                 }
                 else
                 {
                     aMax = aMed;
-                    aMed -= (aMax - aMin) / 2.0f;
+                    aMed -= (aMax - aMin) / 2.0;
                 }
 
                 pressM = GetPressureDropByAirflow(dataIn, aMed);
-                pressLast = Math.Abs(pressM - pressureDrop);
+                pressureDropError = Math.Abs(pressM - pressureDrop);
             }
 
             return aMed;

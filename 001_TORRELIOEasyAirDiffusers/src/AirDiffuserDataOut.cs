@@ -54,12 +54,12 @@ namespace TORRELIO.EasyAirDiffusers
             {
                 // Recomputed on every read from the current VelocityInterval and EffectiveSurface;
                 // nothing is cached. E.g. 1 to 3 m/s over 0.02 m² gives 72 to 216 m³/h.
-                var ae = VelocityInterval;
+                var velocityInterval = VelocityInterval;
                 // GetAirflow is linear in velocity, so with a positive surface MinValue maps to
                 // the lower airflow; a zero surface gives (0 ... 0).
-                var v1 = CalculationServices.GetAirflow(ae.MinValue, EffectiveSurface);
-                var v2 = CalculationServices.GetAirflow(ae.MaxValue, EffectiveSurface);
-                return new TorrelioInterval(v1, v2);
+                var minAirflow = CalculationServices.GetAirflow(velocityInterval.MinValue, EffectiveSurface);
+                var maxAirflow = CalculationServices.GetAirflow(velocityInterval.MaxValue, EffectiveSurface);
+                return new TorrelioInterval(minAirflow, maxAirflow);
             }
         }
 

@@ -36,28 +36,28 @@ namespace TORRELIO.EasyAirDiffusers
             // call.
             var dt = DataBase.Select(DataBase.GetProductsConfigDataTable(), "Active=1");
 
-            var lc = new List<AirDiffuserModelInfo>();
+            var models = new List<AirDiffuserModelInfo>();
             foreach (DataRow dr in dt.Rows)
             {
-                lc.Add(new AirDiffuserModelInfo(dr));
+                models.Add(new AirDiffuserModelInfo(dr));
             }
 
-            return lc;
+            return models;
         }
 
         internal static AirDiffuserModelInfo GetModelInfo(string productId)
         {
-            var lc = GetSupportedAirDiffuserModels();
+            var models = GetSupportedAirDiffuserModels();
             AirDiffuserModelInfo found = null;
 
             // The loop does not stop at the first hit, so if several active rows share a ProductId
             // the last one wins; no match returns null. The comparison is ordinal and
             // case-sensitive.
-            foreach (var ami in lc)
+            foreach (var modelInfo in models)
             {
-                if (ami.ProductId == productId)
+                if (modelInfo.ProductId == productId)
                 {
-                    found = ami;
+                    found = modelInfo;
                 }
             }
 

@@ -118,9 +118,9 @@ namespace TORRELIO.EasyAirDiffusers
 
             // Exhaust mode suppresses the outlet only for models that support a diffuser function
             // at all; otherwise the outlet setting stands whatever DiffuserFunction holds.
-            var t0 = AirStreamOutlets != "-";
+            var offersOutlet = AirStreamOutlets != "-";
 
-            if (t0 && UseDiffuserFunction())
+            if (offersOutlet && UseDiffuserFunction())
             {
                 // dataIn is read only on this path, so a null dataIn throws only for models that
                 // offer both an outlet and diffuser functions.
@@ -130,7 +130,7 @@ namespace TORRELIO.EasyAirDiffusers
                 }
             }
 
-            return t0;
+            return offersOutlet;
         }
         internal string PlenumOptions { get; set; }
         /// <summary>

@@ -19,9 +19,7 @@ namespace TORRELIO.EasyAirDiffusers
             // Reached only with the format argument; a plain interval.ToString() still binds to
             // the instance method. Numbers follow the current culture, e.g. 1.24 and 3 with "0.0"
             // give "(1.2 ... 3.0)" where the separator is a point.
-            var s = string.Format("({0} ... {1})", interval.MinValue.ToString(format), interval.MaxValue.ToString(format));
-
-            return s;
+            return string.Format("({0} ... {1})", interval.MinValue.ToString(format), interval.MaxValue.ToString(format));
         }
 
         /// <summary>
@@ -48,17 +46,17 @@ namespace TORRELIO.EasyAirDiffusers
         /// <returns>A string list with the intems contained in the CSV string.</returns>
         public static List<string> CsvToList(this string csvString, string separator)
         {
-            var l = new List<string>();
+            var items = new List<string>();
             // Binds to the string-separator extension below. A null csvString throws here.
-            var x = csvString.Split(separator);
-            if (x == null)
+            var parts = csvString.Split(separator);
+            if (parts == null)
             {
-                return l;
+                return items;
             }
             // Items are trimmed but empty ones are kept, so "a, ,b" gives "a", "", "b".
-            l.AddRange(x.Select(s => s.Trim()));
+            items.AddRange(parts.Select(s => s.Trim()));
 
-            return l;
+            return items;
         }
 
         /// <summary>

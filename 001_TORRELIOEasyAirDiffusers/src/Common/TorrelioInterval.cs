@@ -51,13 +51,13 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// Expects "min;max", e.g. "10;20". Extra fields are ignored, fewer than two throws, and
         /// numbers parse with the current culture.
         /// </summary>
-        public TorrelioInterval(string csvIntergerValues) {
-            var pointsCsv   = csvIntergerValues.Split(';');
+        public TorrelioInterval(string csvMinMaxValues) {
+            var parts       = csvMinMaxValues.Split(';');
 
-            var val0        = Convert.ToDouble(pointsCsv[0]);
-            var val1        = Convert.ToDouble(pointsCsv[1]);
+            var minValue    = Convert.ToDouble(parts[0]);
+            var maxValue    = Convert.ToDouble(parts[1]);
 
-            SetValues(val0, val1);
+            SetValues(minValue, maxValue);
         }
 
         #endregion

@@ -112,9 +112,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// </summary>
         public double Evaluate(double x) {
             var a       =   GetSlope();
-            var bY      =   P2.Y;
-            var bX      =   P2.X;
-            var b       =   bY - (a*bX);
+            var b       =   P2.Y - (a*P2.X);
 
             return (a*x + b); // y = mx + b;
         }

@@ -175,7 +175,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// <param name="location">The initial X and Y coordinates of the upper left hand corner of the rectangle.</param>
         /// <param name="size">The initial size of the rectangle.</param>
         internal TorrelioRectangle(PointF location, SizeF size) 
-            : this(location,(double)size.Width,(double)size.Height) {
+            : this(location,size.Width,size.Height) {
         }
         /// <summary>
         /// Creates a rectangle based upon the width and height provided.
@@ -223,7 +223,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// <param name="corner2">Right hand corner.</param>
         /// <param name="corner4">Lower left hand corner.</param>
         internal TorrelioRectangle(PointF corner1, PointF corner2, PointF corner4)
-            : this(corner1, (double)(corner2.X - corner1.X), (double)(corner4.Y - corner1.Y)) {
+            : this(corner1, corner2.X - corner1.X, corner4.Y - corner1.Y) {
         }
         /// <summary>
         /// Centers the rectangle about a user defined point. Modifies the x and y variables of the
@@ -236,10 +236,10 @@ namespace TORRELIO.EasyAirDiffusers.Common {
             // centred on (20,30) puts the upper left corner at (15,28). A fresh point is assigned
             // rather than mutating the old one, so anything else holding the previous Location
             // does not move.
-            double halfHeight = Convert.ToDouble(rect.Size.Height / 2);
-            double halfWidth = Convert.ToDouble(rect.Size.Width / 2);
-            double newX = Convert.ToDouble(center.X - halfWidth);
-            double newY = Convert.ToDouble(center.Y - halfHeight);
+            double halfHeight = rect.Size.Height / 2;
+            double halfWidth = rect.Size.Width / 2;
+            double newX = center.X - halfWidth;
+            double newY = center.Y - halfHeight;
             rect.Location = new TorrelioPoint(newX, newY);
         }
         /// <summary>
@@ -465,7 +465,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// </summary>
         /// <param name="corner">A PointF object that represents an x and y coordinates.</param>
         internal void SetTopLeftCorner(PointF corner) {
-            SetTopLeftCorner((double)corner.X, (double)corner.Y);
+            SetTopLeftCorner(corner.X, corner.Y);
         }
         /// <summary>
         /// Sets the x, y coordinate of the rectangle based upon values specified by a point.
@@ -512,7 +512,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// </summary>
         /// <param name="corner">The x and y coordinates of the upper right hand corner of the rectangle.</param>
         internal void SetTopRightCorner(PointF corner) {
-            SetTopRightCorner((double)corner.X, (double)corner.Y);
+            SetTopRightCorner(corner.X, corner.Y);
         }
         /// <summary>
         /// Sets the x, y coordinates of the second corner, the upper right hand corner,
@@ -549,7 +549,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// </summary>
         /// <param name="corner">The X and Y coordinates of the bottom right hand corner of the rectangle.</param>
         internal void SetBottomRightCorner(PointF corner) {
-            SetBottomRightCorner((double)corner.X, (double)corner.Y);
+            SetBottomRightCorner(corner.X, corner.Y);
         }
         /// <summary>
         /// Sets the x, y coordinates of the bottom right hand corner of the rectangle based upon
@@ -587,7 +587,7 @@ namespace TORRELIO.EasyAirDiffusers.Common {
         /// </summary>
         /// <param name="corner">The X and Y coordinates of the bottom left hand corner of the rectangle.</param>
         internal void SetBottomLeftCorner(PointF corner) {
-            SetBottomLeftCorner((double)corner.X, (double)corner.Y);
+            SetBottomLeftCorner(corner.X, corner.Y);
         }
         /// <summary>
         /// Sets the x, y coordinates of the bottom left hand corner of the rectangle based upon

@@ -129,8 +129,8 @@ namespace TORRELIO.EasyAirDiffusers.Data {
                 throw new ArgumentOutOfRangeException(nameof(sortType));
             }
             // For example, column "H" with Descending gives "H DESC".
-            var orderExpresion = string.Format($"{sortColumnName} {ascDesc}");
-            return Select(dt, string.Empty, orderExpresion);
+            var orderExpression = $"{sortColumnName} {ascDesc}";
+            return Select(dt, string.Empty, orderExpression);
         }
 
         internal static DataTable Sort(DataTable dt, string sortColumnName) {

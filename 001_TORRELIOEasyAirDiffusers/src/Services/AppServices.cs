@@ -31,7 +31,7 @@ namespace TORRELIO.EasyAirDiffusers.Services
         {
             // Only builds the path; nothing is created. The trailing backslash lets
             // GetAppTempFolderPath append a subfolder directly.
-            return GetUserMyDocumentsFolder() + string.Format(@"\TORRELIO Easy AHU\");
+            return GetUserMyDocumentsFolder() + @"\TORRELIO Easy AHU\";
         }
         /// <summary>
         /// Gets the application temporary folder path.

@@ -26,9 +26,9 @@ namespace TORRELIO.EasyAirDiffusers.Services
         internal static double GetOfaInM2(double widthInMm, double heightInMm)
         {
             // E.g. 600 x 150 mm gives 0.6 x 0.15 = 0.09 m².
-            var l = (widthInMm / 1000.0);
-            var w = (heightInMm / 1000.0);
-            return l * w;
+            var widthInM = (widthInMm / 1000.0);
+            var heightInM = (heightInMm / 1000.0);
+            return widthInM * heightInM;
         }
 
         internal static bool IsOdd(int value)
@@ -125,9 +125,7 @@ namespace TORRELIO.EasyAirDiffusers.Services
 
         internal static string GetDecimalSeparator()
         {
-            var info = CultureInfo.CurrentCulture;
-
-            return info.NumberFormat.NumberDecimalSeparator;
+            return CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
         }
 
 

@@ -90,24 +90,24 @@ namespace TORRELIO.EasyAirDiffusers.Services
 
         internal static object XmlDeserializeObjectFromBytes(Type objectType, Byte[] data)
         {
-            var g = new MemoryStream(data, false);
-            var w = new XmlSerializer(objectType);
+            var stream = new MemoryStream(data, false);
+            var serializer = new XmlSerializer(objectType);
 
             try
             {
                 // DTDs are rejected and no external resources are resolved while reading.
                 var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-                using (var reader = XmlReader.Create(g, settings))
+                using (var reader = XmlReader.Create(stream, settings))
                 {
-                    return w.Deserialize(reader);
+                    return serializer.Deserialize(reader);
                 }
             }
             finally
             {
                 // Runs even when Deserialize throws, after the using block has disposed the
                 // reader.
-                g.Close();
-                g.Dispose();
+                stream.Close();
+                stream.Dispose();
             }
         }
         #endregion

@@ -16,21 +16,21 @@ namespace TORRELIO.EasyAirDiffusers.Services
     {
         internal static object XmlDeserializeObjectFromBytes(Type objectType, Byte[] data)
         {
-            var g = new MemoryStream(data, false);
-            var w = new XmlSerializer(objectType);
+            var stream = new MemoryStream(data, false);
+            var serializer = new XmlSerializer(objectType);
 
             try
             {
                 var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-                using (var reader = XmlReader.Create(g, settings))
+                using (var reader = XmlReader.Create(stream, settings))
                 {
-                    return w.Deserialize(reader);
+                    return serializer.Deserialize(reader);
                 }
             }
             finally
             {
-                g.Close();
-                g.Dispose();
+                stream.Close();
+                stream.Dispose();
             }
         }
 
@@ -39,11 +39,11 @@ namespace TORRELIO.EasyAirDiffusers.Services
             // FileMode.Create overwrites an existing file.
             var fs = new FileStream(fullFilePath, FileMode.Create);
             // Built from the runtime type, so a derived instance is written with its own members.
-            var w = new XmlSerializer(obj.GetType());
+            var serializer = new XmlSerializer(obj.GetType());
 
             try
             {
-                w.Serialize(fs, obj);
+                serializer.Serialize(fs, obj);
             }
             finally
             {
@@ -55,21 +55,21 @@ namespace TORRELIO.EasyAirDiffusers.Services
         internal static object XmlDeserializeObjectFromFile(Type objectType, string fullFilePath)
         {
             // FileMode.Open throws if the file does not exist.
-            var g = new FileStream(fullFilePath, FileMode.Open);
-            var w = new XmlSerializer(objectType);
+            var stream = new FileStream(fullFilePath, FileMode.Open);
+            var serializer = new XmlSerializer(objectType);
 
             try
             {
                 var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-                using (var reader = XmlReader.Create(g, settings))
+                using (var reader = XmlReader.Create(stream, settings))
                 {
-                    return w.Deserialize(reader);
+                    return serializer.Deserialize(reader);
                 }
             }
             finally
             {
-                g.Close();
-                g.Dispose();
+                stream.Close();
+                stream.Dispose();
             }
         }
 
