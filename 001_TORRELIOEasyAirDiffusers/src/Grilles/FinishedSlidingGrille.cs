@@ -84,15 +84,13 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             }
             // Working in Supply Mode
 
-            var H = string.Format("003_Induction_H{0}", dataIn.Height);
+            var inductionKey = string.Format("003_Induction_H{0}", dataIn.Height);
             // Induction comes straight from the "003_Induction_H{height}" table, evaluated at
             // width. There is no fallback to another height, and a missing table throws.
             try
             {
-                var F = GetTorrelioFunction(H);
-                var k = F.Evaluate(dataIn.Width);
-
-                return k; // Induction value
+                var F = GetTorrelioFunction(inductionKey);
+                return F.Evaluate(dataIn.Width); // Induction value
             }
             catch (Exception ex)
             {
@@ -108,15 +106,13 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
            
             // Only heights that have a "004_Lwa_K_H{height}" table are supported. As in the other
             // grilles, a velocity of zero or less makes Math.Log return negative infinity or NaN.
-            var H300 = string.Format("004_Lwa_K_H{0}", dataIn.Height);
+            var lwaKKey = string.Format("004_Lwa_K_H{0}", dataIn.Height);
             try
             {
-                F = GetTorrelioFunction(H300);
+                F = GetTorrelioFunction(lwaKKey);
                 var k = F.Evaluate(dataIn.Width);
 
-                var Lwa = multiplier * Math.Log(v) + k;
-
-                return Lwa;
+                return multiplier * Math.Log(v) + k;
             }
             catch (Exception ex)
             {
@@ -140,7 +136,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             var indep = F.Evaluate(0);
 
             // Constant slope and intercept, so the result does not depend on height.
-            var v = slope * refAirVelocity + indep; ; 
+            var verticalRange = slope * refAirVelocity + indep; ; 
 
             // Needed to work with ∆t
             F = GetTorrelioFunction("006_Lv_Dt_Multiplier");
@@ -149,7 +145,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             var dt = dataIn.RoomSupplyAirDt * -1;
             var multiplier = F.Evaluate(dt);
 
-            v *= multiplier;
+            verticalRange *= multiplier;
 
             // A blade-dependent factor is applied last. A missing table throws an error naming the
             // blade option.
@@ -158,9 +154,9 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             {
                 var multFnc = GetTorrelioFunction(multKeyName);
                 multiplier = multFnc.Evaluate(0);
-                v *= multiplier;
+                verticalRange *= multiplier;
 
-                return v;
+                return verticalRange;
             }
             catch (Exception ex)
             {
@@ -192,8 +188,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             // Sliding valves add "-RN" for exhaust and "-RI" for supply. Manual and motorized
             // dampers throw.
-            var dt = dataIn.DamperType;
-            switch (dt)
+            switch (dataIn.DamperType)
             {
                 case DamperType.None:
                     break;
@@ -226,14 +221,12 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
         #region "Model definition"
         public override List<FinishType> GetSupportedFinishTypes()
         {
-            var lst = new List<FinishType>() { FinishType.GalvanizedSteel, FinishType.LacquedRal7001 };
-            return lst;
+            return new List<FinishType>() { FinishType.GalvanizedSteel, FinishType.LacquedRal7001 };
         }
 
         public override List<DamperType> GetSupportedDamperTypes()
         {
-            var lst = new List<DamperType>() { DamperType.None, DamperType.SlidingSupply, DamperType.SlidingExhaust };
-            return lst;
+            return new List<DamperType>() { DamperType.None, DamperType.SlidingSupply, DamperType.SlidingExhaust };
         }
         #endregion
 
@@ -244,8 +237,8 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
         internal override double GetEffectiveSurface(AirDiffuserDataIn dataIn)
         {
             var effectiveSurface = base.GetEffectiveSurface(dataIn);
-            var f = string.Format("001_SurfaceMultiplier_{0}", dataIn.BladeOption);
-            var F = GetTorrelioFunction(f);
+            var multiplierKey = string.Format("001_SurfaceMultiplier_{0}", dataIn.BladeOption);
+            var F = GetTorrelioFunction(multiplierKey);
             var multiplier = F.Evaluate(0);
             return effectiveSurface * multiplier;
         }
@@ -261,11 +254,11 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // Detailed calculation per height
             var refAirVelocity = GetReferenceAirVelocity(dataIn);
           
-            var slopeH300 = string.Format("005_Lh_Slope_H{0}", dataIn.Height);
+            var slopeKey = string.Format("005_Lh_Slope_H{0}", dataIn.Height);
             double slope;
             try
             {
-                var SlopeFunc = GetTorrelioFunction(slopeH300);
+                var SlopeFunc = GetTorrelioFunction(slopeKey);
                 slope = SlopeFunc.Evaluate(dataIn.Width);
             }catch(Exception ex)
             {

@@ -112,7 +112,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             TorrelioPoint endPoint;
             TorrelioPoint startPoint;
-            double range;
+            double dtAtRange;
             double dt = roomSupplyAirDt;
 
             // Curves cover throws from 6 to 20 m only; outside this band throws. The boundaries 10
@@ -124,24 +124,24 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // then the two values are interpolated on throw.
             if (horizontalRange <= 10d)
             {
-                range = fn6m_range.Evaluate(dt);
-                startPoint = new TorrelioPoint(6d, range);
-                range = fn10m_range.Evaluate(dt);
-                endPoint = new TorrelioPoint(10d, range);
+                dtAtRange = fn6m_range.Evaluate(dt);
+                startPoint = new TorrelioPoint(6d, dtAtRange);
+                dtAtRange = fn10m_range.Evaluate(dt);
+                endPoint = new TorrelioPoint(10d, dtAtRange);
             }
             else if (horizontalRange <= 14d)
             {
-                range = fn10m_range.Evaluate(dt);
-                startPoint = new TorrelioPoint(10d, range);
-                range = fn14m_range.Evaluate(dt);
-                endPoint = new TorrelioPoint(14d, range);
+                dtAtRange = fn10m_range.Evaluate(dt);
+                startPoint = new TorrelioPoint(10d, dtAtRange);
+                dtAtRange = fn14m_range.Evaluate(dt);
+                endPoint = new TorrelioPoint(14d, dtAtRange);
             }
             else if (horizontalRange <= 20d)
             {
-                range = fn14m_range.Evaluate(dt);
-                startPoint = new TorrelioPoint(14d, range);
-                range = fn20m_range.Evaluate(dt);
-                endPoint = new TorrelioPoint(20d, range);
+                dtAtRange = fn14m_range.Evaluate(dt);
+                startPoint = new TorrelioPoint(14d, dtAtRange);
+                dtAtRange = fn20m_range.Evaluate(dt);
+                endPoint = new TorrelioPoint(20d, dtAtRange);
             }
             else
                 throw new NotSupportedException("horizontalRange not supported for GetDtAtHorizontalRange");
@@ -228,19 +228,19 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             double effectiveSurface = GetEffectiveSurface(dataIn);
             double horizontalRange = dataIn.HorizontalRange;
 
-            ITorrelioFunction fn2m, fn6m, fn14m, fn23m;
+            ITorrelioFunction fnSurface0dot01, fnSurface0dot06, fnSurface0dot14, fnSurface0dot23;
 
-            fn2m = GetTorrelioFunction("Induction_0.01m2");
-            fn6m = GetTorrelioFunction("Induction_0.06m2");
-            fn14m = GetTorrelioFunction("Induction_0.14m2");
-            fn23m = GetTorrelioFunction("Induction_0.23m2");
+            fnSurface0dot01 = GetTorrelioFunction("Induction_0.01m2");
+            fnSurface0dot06 = GetTorrelioFunction("Induction_0.06m2");
+            fnSurface0dot14 = GetTorrelioFunction("Induction_0.14m2");
+            fnSurface0dot23 = GetTorrelioFunction("Induction_0.23m2");
 
 
             // At or below 0.01 m2 and above 0.23 m2 the nearest curve is used without
             // extrapolation.
             if (effectiveSurface <= 0.01)
             {
-                return fn2m.Evaluate(horizontalRange);
+                return fnSurface0dot01.Evaluate(horizontalRange);
             }
 
             TorrelioPoint endPoint;
@@ -248,28 +248,28 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             double induction;
             if (effectiveSurface <= 0.06)
             {
-                induction = fn2m.Evaluate(horizontalRange);
+                induction = fnSurface0dot01.Evaluate(horizontalRange);
                 startPoint = new TorrelioPoint(0.01, induction);
-                induction = fn6m.Evaluate(horizontalRange);
+                induction = fnSurface0dot06.Evaluate(horizontalRange);
                 endPoint = new TorrelioPoint(0.06, induction);
 
             }
             else if (effectiveSurface <= 0.14)
             {
-                induction = fn6m.Evaluate(horizontalRange);
+                induction = fnSurface0dot06.Evaluate(horizontalRange);
                 startPoint = new TorrelioPoint(0.06, induction);
-                induction = fn14m.Evaluate(horizontalRange);
+                induction = fnSurface0dot14.Evaluate(horizontalRange);
                 endPoint = new TorrelioPoint(0.14, induction);
 
             }
             else if (effectiveSurface <= 0.23)
             {
-                induction = fn14m.Evaluate(horizontalRange);
+                induction = fnSurface0dot14.Evaluate(horizontalRange);
                 startPoint = new TorrelioPoint(0.14, induction);
-                induction = fn23m.Evaluate(horizontalRange);
+                induction = fnSurface0dot23.Evaluate(horizontalRange);
                 endPoint = new TorrelioPoint(0.23, induction);
             }
-            else return fn23m.Evaluate(horizontalRange);
+            else return fnSurface0dot23.Evaluate(horizontalRange);
 
             // Points are passed end first here, unlike the other interpolations; the line through
             // two points is the same either way.

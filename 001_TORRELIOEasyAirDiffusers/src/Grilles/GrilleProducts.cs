@@ -284,8 +284,8 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             int height = airDiffuserDataOut.Height;
             // Price row is chosen by width and height; zero or several matches leave the price at
             // 0.
-            string exam = string.Format("L={0} AND H={1}", width, height);
-            dataTable = DataBase.Select(dataTable, exam);
+            string filter = string.Format("L={0} AND H={1}", width, height);
+            dataTable = DataBase.Select(dataTable, filter);
 
             if (dataTable != null && dataTable.Rows.Count == 1)
             {

@@ -37,16 +37,16 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // constant factor read at x = 0.
             double pressureDrop = GetTorrelioFunction("002_DpOpenDamper").Evaluate(mps);
             // damper option factor.
-            double dumperOptionFactor = 1;
+            double damperOptionFactor = 1;
             switch (dataIn.DamperOption)
             {
                 case "50%":
-                    dumperOptionFactor = GetTorrelioFunction("002_DpK_50Damper").Evaluate(0);
-                    pressureDrop *= dumperOptionFactor;
+                    damperOptionFactor = GetTorrelioFunction("002_DpK_50Damper").Evaluate(0);
+                    pressureDrop *= damperOptionFactor;
                     break;
                 case "25%":
-                    dumperOptionFactor = GetTorrelioFunction("002_DpK_25Damper").Evaluate(0);
-                    pressureDrop *= dumperOptionFactor;
+                    damperOptionFactor = GetTorrelioFunction("002_DpK_25Damper").Evaluate(0);
+                    pressureDrop *= damperOptionFactor;
                     break;
                 case "100%":
                     // Do nothing
@@ -71,8 +71,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // width^exp. For example, k = 2 and exp = 0.5 at width 400 give 2 * 20 = 40.
             double k = GetTorrelioFunction("003_Induction_K").Evaluate(height);
             double exp = GetTorrelioFunction("003_Induction_Exp").Evaluate(height);
-            double a = k * Math.Pow(width, exp);
-            return a;
+            return k * Math.Pow(width, exp);
         }
 
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut)
@@ -80,14 +79,14 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             double veffMps = currentDataOut.Velocity;
             
             // constant part
-            double constantPart = GetTorrelioFunction("004_Lwa_Ln_Multiplier").Evaluate(0);
+            double lnMultiplier = GetTorrelioFunction("004_Lwa_Ln_Multiplier").Evaluate(0);
             // The table name carries the height, so a height with no table makes the lookup fail;
             // the catch below turns that into a message naming the height.
             string functionCode = string.Format("004_Lwa_K_H{0}", dataIn.Height);
-            double lwaMultiplier;
+            double lwaK;
             try
             {
-                lwaMultiplier = GetTorrelioFunction(functionCode).Evaluate(dataIn.Width);
+                lwaK = GetTorrelioFunction(functionCode).Evaluate(dataIn.Width);
             }
             catch (Exception)
             {
@@ -96,7 +95,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             // Math.Log is the natural log. A velocity of 0 gives negative infinity and a negative
             // velocity gives NaN, so the result is only meaningful for positive velocities.
-            return constantPart * Math.Log(veffMps) + lwaMultiplier;
+            return lnMultiplier * Math.Log(veffMps) + lwaK;
         }
 
         internal override double? GetVerticalRange(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut)
@@ -115,13 +114,13 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // not the blade-reduced effective surface this class returns.
             double referenceVeffMps = GetReferenceAirVelocity(dataIn);
 
-            double constantFactor1 = GetTorrelioFunction("006_Lv_Indep").Evaluate(0);
-            double constantFactor2;
+            double intercept = GetTorrelioFunction("006_Lv_Indep").Evaluate(0);
+            double slope;
             try
             {
                 string functionCode = string.Format("006_Lv_Slope_H{0}", dataIn.Height);
 
-                constantFactor2 = GetTorrelioFunction(functionCode).Evaluate(dataIn.Width);
+                slope = GetTorrelioFunction(functionCode).Evaluate(dataIn.Width);
             }
             catch (Exception)
             {
@@ -130,14 +129,14 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             // Linear in the reference velocity: slope 0.5, velocity 4 and intercept 1 give 0.5 * 4
             // + 1 = 3.
-            double verticalRange = (constantFactor2 * referenceVeffMps) + constantFactor1;
+            double verticalRange = (slope * referenceVeffMps) + intercept;
 
             // [Vertical range]× DT multiplier*
             ITorrelioFunction dtFunction = GetTorrelioFunction("006_Lv_Dt_Multiplier");
             // The sign of the room-to-supply temperature difference is flipped before the
             // multiplier lookup, so a supply DT of -8 is looked up at 8.
-            double absDt = dataIn.RoomSupplyAirDt * (-1.0);
-            double dtMultiplier = dtFunction.Evaluate(absDt);
+            double negatedDt = dataIn.RoomSupplyAirDt * (-1.0);
+            double dtMultiplier = dtFunction.Evaluate(negatedDt);
             return verticalRange * dtMultiplier;
         }
 
@@ -277,8 +276,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             double effectiveAreaM2 = base.GetEffectiveSurface(dataIn);
             // Airflow is divided by 3600 to turn m3/h into m3/s, so 720 m3/h through 0.05 m2 gives
             // 0.2 / 0.05 = 4 m/s.
-            double mps = dataIn.Airflow / 3600.0 / effectiveAreaM2; // Means m/s
-            return mps;
+            return dataIn.Airflow / 3600.0 / effectiveAreaM2; // Means m/s
         }
     }
 }

@@ -34,10 +34,10 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             // We need to calculate the Terminal Velocity as if we were working IN the ceiling and then do a correction.
             // For this we create a value copy of the dataIn.
-            AirDiffuserDataIn te6TestingDataIn = dataIn.Clone();
-            te6TestingDataIn.WithCeilingEffect = true;
+            AirDiffuserDataIn ceilingDataIn = dataIn.Clone();
+            ceilingDataIn.WithCeilingEffect = true;
 
-            double maxTVAs = base.GetMaxTerminalAirVelocity(te6TestingDataIn, currentDataOut);
+            double maxTVAs = base.GetMaxTerminalAirVelocity(ceilingDataIn, currentDataOut);
             // The ceiling-mounted velocity is the input of the correction curve, not something it
             // is multiplied by.
             maxTVAs = GetTorrelioFunction("002_Vmax_Veff_No_Ceiling_Correction").Evaluate(maxTVAs);
@@ -122,8 +122,8 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // First get price table for this family.
 
             var priceDataTable = Data.DataBase.GetPriceDataTable("LO");
-            int width = Convert.ToInt32(airDiffuserDataOut.Width);
-            int height = Convert.ToInt32(airDiffuserDataOut.Height);
+            int width = airDiffuserDataOut.Width;
+            int height = airDiffuserDataOut.Height;
             
             var query = string.Format("L={0} AND H={1}", width, height);
             

@@ -96,9 +96,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             var exp = F.Evaluate(H);
             // A power law in width, I = k·L^exp, with k and the exponent both read at the height.
-            var I = k * Math.Pow(L, exp);
-
-            return I;
+            return k * Math.Pow(L, exp);
         }
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut)
         {
@@ -109,17 +107,15 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
             // Same function work with accurate values for H=300
 
-            var H300 = string.Format("004_Lwa_K_H{0}", dataIn.Height);
+            var lwaKKey = string.Format("004_Lwa_K_H{0}", dataIn.Height);
             // Only heights that have their own "004_Lwa_K_H{height}" table are supported. A lookup
             // or evaluation failure becomes a generic Exception naming the height.
             try
             {
-                F = GetTorrelioFunction(H300);
+                F = GetTorrelioFunction(lwaKKey);
                 var k = F.Evaluate(dataIn.Width);
 
-                var Lwa = multiplier * Math.Log(v) + k;
-
-                return Lwa;
+                return multiplier * Math.Log(v) + k;
             }
             catch (Exception ex)
             {
@@ -145,11 +141,11 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             var indep = F.Evaluate(0);
 
             // Each height has a  slope
-            var slopeH300 = string.Format("006_Lv_Slope_H{0}", dataIn.Height);
+            var slopeKey = string.Format("006_Lv_Slope_H{0}", dataIn.Height);
             var slope = 0.0;
             try
             {
-                F = GetTorrelioFunction(slopeH300);
+                F = GetTorrelioFunction(slopeKey);
                 slope = F.Evaluate(dataIn.Width);
             }catch(Exception ex)
             {
@@ -158,7 +154,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             
             // Linear in the reference velocity, with a slope taken from the height table at the
             // given width.
-            var v = slope * refAirVelocity + indep;
+            var verticalRange = slope * refAirVelocity + indep;
 
             // Needed to work with ∆t
             F = GetTorrelioFunction("006_Lv_Dt_Multiplier");
@@ -168,9 +164,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             var dt = dataIn.RoomSupplyAirDt * -1;
             var multiplier = F.Evaluate(dt);
 
-            var Lv = v * multiplier;
-
-            return Lv;
+            return verticalRange * multiplier;
 
         }
 
@@ -194,9 +188,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                     throw new ArgumentOutOfRangeException();
             }
 
-            var dt = dataIn.DamperType;
-            
-            switch (dt)
+            switch (dataIn.DamperType)
             {
                 case DamperType.None:
                     break;
@@ -214,9 +206,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                     throw new ArgumentOutOfRangeException();
             }
 
-            var mt = dataIn.MountingType;
-
-            switch (mt)
+            switch (dataIn.MountingType)
             {
                 case MountingType.None:
                     break;
@@ -243,18 +233,15 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
         public override List<FixingType> GetSupportedFixingTypes()
         {
-            var lst = new List<FixingType>() { FixingType.Concealed, FixingType.Visible };
-            return lst;
+            return new List<FixingType>() { FixingType.Concealed, FixingType.Visible };
         }
         public override List<DamperType> GetSupportedDamperTypes()
         {
-            var lst = new List<DamperType>() {  DamperType.None, DamperType.Manual, DamperType.Motorized };
-            return lst;
+            return new List<DamperType>() {  DamperType.None, DamperType.Manual, DamperType.Motorized };
         }
         public override List<MountingType> GetSupportedMountingTypes()
         {
-            var lst = new List<MountingType>() { MountingType.None,  MountingType.Frame };
-            return lst;
+            return new List<MountingType>() { MountingType.None,  MountingType.Frame };
         }
 
         /// <summary>
@@ -265,8 +252,8 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
         {
             // 20160415 Difusores Honeycomb: New Series. Section dedicated to “Free Opening calculation”. 
             var effectiveSurface = base.GetEffectiveSurface(dataIn);
-            var f = string.Format("001_SurfaceMultiplier_{0}", dataIn.BladeOption);
-            var F = GetTorrelioFunction(f);
+            var multiplierKey = string.Format("001_SurfaceMultiplier_{0}", dataIn.BladeOption);
+            var F = GetTorrelioFunction(multiplierKey);
             var multiplier = F.Evaluate(0);
             return effectiveSurface * multiplier;
         }
@@ -284,11 +271,11 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // Detailed calculation per height
             var refAirVelocity = GetReferenceAirVelocity(dataIn);
     
-            var slopeH300 = string.Format("005_Lh_Slope_H{0}", dataIn.Height);
+            var slopeKey = string.Format("005_Lh_Slope_H{0}", dataIn.Height);
             double slope;
             try
             {
-                var SlopeFunc = GetTorrelioFunction(slopeH300);
+                var SlopeFunc = GetTorrelioFunction(slopeKey);
                 slope = SlopeFunc.Evaluate(dataIn.Width);
             }catch(Exception ex)
             {

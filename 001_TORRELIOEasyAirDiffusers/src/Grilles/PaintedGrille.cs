@@ -49,9 +49,8 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // This is always appended, after the fixing suffix and before the damper and frame
             // suffixes.
             sb.Append(" RAL9010");
-            var dt = dataIn.DamperType;
 
-            switch (dt)
+            switch (dataIn.DamperType)
             {
                 case DamperType.None:
                     break;
@@ -63,9 +62,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                     throw new ArgumentOutOfRangeException();
             }
 
-            var mt = dataIn.MountingType;
-
-            switch (mt)
+            switch (dataIn.MountingType)
             {
                 case MountingType.None:
                     break;
@@ -91,18 +88,15 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
         public override List<DamperType> GetSupportedDamperTypes()
         {
-            var lst = new List<DamperType>() { DamperType.None, DamperType.Manual };
-            return lst;
+            return new List<DamperType>() { DamperType.None, DamperType.Manual };
         }
         public override List<MountingType> GetSupportedMountingTypes()
         {
-            var lst = new List<MountingType>() { MountingType.None, MountingType.Frame };
-            return lst;
+            return new List<MountingType>() { MountingType.None, MountingType.Frame };
         }
         public override List<FixingType> GetSupportedFixingTypes()
         {
-            var lst = new List<FixingType>() { FixingType.None, FixingType.Concealed, FixingType.Visible };
-            return lst;
+            return new List<FixingType>() { FixingType.None, FixingType.Concealed, FixingType.Visible };
         }
 
         /// <summary>

@@ -84,24 +84,24 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             double areaM2 = (dataIn.Width * dataIn.Height) * Math.Pow(10, -6); // it means m2
             double veffMps = currentDataOut.Velocity;
 
-            ITorrelioFunction colocationFx;
-            double constant1 = GetTorrelioFunction("Lwa_multiplier_lnVeff").Evaluate(0);
-            colocationFx = GetTorrelioFunction("Lwa_add_constant");
-            double constant2 = colocationFx.Evaluate(areaM2);
+            ITorrelioFunction lwaFunction;
+            double lnVeffMultiplier = GetTorrelioFunction("Lwa_multiplier_lnVeff").Evaluate(0);
+            lwaFunction = GetTorrelioFunction("Lwa_add_constant");
+            double addConstant = lwaFunction.Evaluate(areaM2);
 
             // A zero or negative velocity gives an infinite or NaN level.
-            double soundPower = constant1 * Math.Log(veffMps) + constant2;
+            double soundPower = lnVeffMultiplier * Math.Log(veffMps) + addConstant;
 
             // Dependant from the damper.
             switch (dataIn.DamperOption)
             {
                 case "50%":
-                    colocationFx = GetTorrelioFunction("Lwa_Damper50OpenCorrection");
-                    soundPower += colocationFx.Evaluate(0);
+                    lwaFunction = GetTorrelioFunction("Lwa_Damper50OpenCorrection");
+                    soundPower += lwaFunction.Evaluate(0);
                     goto case "100%";
                 case "25%":
-                    colocationFx = GetTorrelioFunction("Lwa_Damper25OpenCorrection");
-                    soundPower += colocationFx.Evaluate(0);
+                    lwaFunction = GetTorrelioFunction("Lwa_Damper25OpenCorrection");
+                    soundPower += lwaFunction.Evaluate(0);
                     goto case "100%";
                 case "100%":
                     // Do nothing                    

@@ -100,12 +100,12 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             double areaM2 = (dataIn.Width * dataIn.Height) * Math.Pow(10, -6); // it means m2
             double veffMps = currentDataOut.Velocity;
 
-            double constant1 = GetTorrelioFunction("Lwa_multiplier_lnVeff").Evaluate(0);
+            double lnVeffMultiplier = GetTorrelioFunction("Lwa_multiplier_lnVeff").Evaluate(0);
 
-            double constant2 = GetTorrelioFunction("Lwa_add_constant").Evaluate(areaM2);
+            double addConstant = GetTorrelioFunction("Lwa_add_constant").Evaluate(areaM2);
 
             // Natural log of the velocity, so the velocity must be positive for a finite level.
-            return constant1 * Math.Log(veffMps) + constant2;
+            return lnVeffMultiplier * Math.Log(veffMps) + addConstant;
         }
     }
 }

@@ -72,7 +72,6 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
         internal override double GetInduction(AirDiffuserDataIn dataIn)
         {
 
-            double I;
             var H = dataIn.Height;
             var L = dataIn.Width;
 
@@ -84,8 +83,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                 // falls back to the next tabulated height up.
                 var name = string.Format("002_Induction_H{0}", H.ToString("0"));
                 F = GetTorrelioFunction(name);
-                I = F.Evaluate(L);
-                return I;
+                return F.Evaluate(L);
             }
             catch (Exception )
             {
@@ -124,8 +122,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                     throw new NotSupportedException("H not supported in GetInduction()");
                 }
                 
-                I = F.Evaluate(L);
-                return I;
+                return F.Evaluate(L);
             }
          
         }
@@ -198,8 +195,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
             // chosen. Other damper types throw, which matches the supported list below.
             sb.Append(string.Format(" {0} X {1}", dataIn.Width, dataIn.Height));
 
-            var dt = dataIn.DamperType;
-            switch (dt)
+            switch (dataIn.DamperType)
             {
                 case DamperType.None:
                     break;
@@ -229,8 +225,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
         public override List<DamperType> GetSupportedDamperTypes()
         {
-            var lst = new List<DamperType>() { DamperType.None, DamperType.Manual };
-            return lst;
+            return new List<DamperType>() { DamperType.None, DamperType.Manual };
         }
 
         /// <summary>
@@ -256,9 +251,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                 F = GetTorrelioFunction("004_HorizontalRange_Indep");
                 var indep = F.Evaluate(0);
 
-                var L02 = B * effectiveVelocityMps + indep;
-
-                return L02;
+                return B * effectiveVelocityMps + indep;
             }
             else
             {

@@ -47,9 +47,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                     throw new ArgumentOutOfRangeException();
             }
 
-            var dt = dataIn.DamperType;
-
-            switch (dt)
+            switch (dataIn.DamperType)
             {
                 case DamperType.None:
                     break;
@@ -61,9 +59,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                     throw new ArgumentOutOfRangeException();
             }
 
-            var mt = dataIn.MountingType;
-
-            switch (mt)
+            switch (dataIn.MountingType)
             {
                 case MountingType.None:
                     break;
@@ -92,21 +88,18 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
         public override List<DamperType> GetSupportedDamperTypes()
         {
-            var lst = new List<DamperType>() { DamperType.None, DamperType.Manual };
-            return lst;
+            return new List<DamperType>() { DamperType.None, DamperType.Manual };
         }
         public override List<MountingType> GetSupportedMountingTypes()
         {
-            var lst = new List<MountingType>() { MountingType.None, MountingType.Frame };
-            return lst;
+            return new List<MountingType>() { MountingType.None, MountingType.Frame };
         }
         /// <summary>
         /// The None fixing is supported and adds no suffix to the code.
         /// </summary>
         public override List<FixingType> GetSupportedFixingTypes()
         {
-            var lst = new List<FixingType>() { FixingType.None, FixingType.Concealed, FixingType.Visible };
-            return lst;
+            return new List<FixingType>() { FixingType.None, FixingType.Concealed, FixingType.Visible };
         }
 
     }

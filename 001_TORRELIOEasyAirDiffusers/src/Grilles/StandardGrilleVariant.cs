@@ -46,9 +46,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                     throw new ArgumentOutOfRangeException();
             }
 
-            var dt = dataIn.DamperType;
-
-            switch (dt)
+            switch (dataIn.DamperType)
             {
                 case DamperType.None:
                     break;
@@ -60,9 +58,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
                     throw new ArgumentOutOfRangeException();
             }
 
-            var mt = dataIn.MountingType;
-
-            switch (mt)
+            switch (dataIn.MountingType)
             {
                 case MountingType.None:
                     break;
@@ -93,21 +89,18 @@ namespace TORRELIO.EasyAirDiffusers.Grilles
 
         public override List<DamperType> GetSupportedDamperTypes()
         {
-            var lst = new List<DamperType>() { DamperType.None, DamperType.Manual };
-            return lst;
+            return new List<DamperType>() { DamperType.None, DamperType.Manual };
         }
         public override List<MountingType> GetSupportedMountingTypes()
         {
-            var lst = new List<MountingType>() { MountingType.None, MountingType.Frame };
-            return lst;
+            return new List<MountingType>() { MountingType.None, MountingType.Frame };
         }
         /// <summary>
         /// None is accepted here and in GetProductCode, and it adds no suffix.
         /// </summary>
         public override List<FixingType> GetSupportedFixingTypes()
         {
-            var lst = new List<FixingType>() { FixingType.None, FixingType.Concealed, FixingType.Visible };
-            return lst;
+            return new List<FixingType>() { FixingType.None, FixingType.Concealed, FixingType.Visible };
         }
 
     }

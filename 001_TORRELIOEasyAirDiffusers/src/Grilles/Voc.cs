@@ -54,8 +54,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles {
             var functionName = string.Format("003_Induction_H{0}", dataIn.Height);
 
             try {
-                var induction = GetTorrelioFunction(functionName).Evaluate(dataIn.Width);
-                return induction;
+                return GetTorrelioFunction(functionName).Evaluate(dataIn.Width);
             }
 
             catch(Exception ex) {
@@ -66,13 +65,13 @@ namespace TORRELIO.EasyAirDiffusers.Grilles {
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut) {
             var v               = currentDataOut.Velocity;
             var torrelioFunction     = GetTorrelioFunction("004_Lwa_Ln_Multiplier");
-            var lmMutiplier     = torrelioFunction.Evaluate(0);
+            var lnMultiplier    = torrelioFunction.Evaluate(0);
             var functionName    = string.Format("004_Lwa_K_H{0}", dataIn.Height);
 
             try {
                 torrelioFunction         = GetTorrelioFunction(functionName);
                 var lwaK            = torrelioFunction.Evaluate(dataIn.Width);
-                var soundPower      = (lmMutiplier * Math.Log(v)) + lwaK;
+                var soundPower      = (lnMultiplier * Math.Log(v)) + lwaK;
 
                 switch (dataIn.DamperOption) {
                 case "50%":
@@ -109,13 +108,11 @@ namespace TORRELIO.EasyAirDiffusers.Grilles {
             var refAirVelocity   = GetReferenceAirVelocity(dataIn);
             var vlSlope          = GetTorrelioFunction("006_Lv_Slope").Evaluate(0);
             var vlInd            = GetTorrelioFunction("006_Lv_Indep").Evaluate(0);
-            var v                = (vlSlope * refAirVelocity) + vlInd;
+            var verticalRange    = (vlSlope * refAirVelocity) + vlInd;
             var dtFunction       = GetTorrelioFunction("006_Lv_Dt_Multiplier");
             var dt               = dataIn.RoomSupplyAirDt*-1.0;
-            var vlTimesDt        = dtFunction.Evaluate(dt);
-            var verticalR        = v * vlTimesDt;
-
-            return verticalR;
+            var dtMultiplier     = dtFunction.Evaluate(dt);
+            return verticalRange * dtMultiplier;
         }
 
         public override string GetProductCode(AirDiffuserDataIn dataIn) {
@@ -198,7 +195,7 @@ namespace TORRELIO.EasyAirDiffusers.Grilles {
             double lhSlopeVal = 0;
 
             try {
-                lhSlopeVal = GetTorrelioFunction(functionName).Evaluate((double) dataIn.Width);
+                lhSlopeVal = GetTorrelioFunction(functionName).Evaluate(dataIn.Width);
             }
             catch (Exception ex) {
                 throw new Exception($"GetHorizontalRangeAt0Dot2MpsCustom(). Error, no data for this height (H={dataIn.Height})");
