@@ -32,11 +32,10 @@ namespace TORRELIO.EasyAirDiffusers.AirIntakes {
         /// </summary>
         internal override double GetPressureDrop(AirDiffuserDataIn dataIn, double mps) {
 
-            string code = string.Format("001_Dp");
+            string code = "001_Dp";
 
             ITorrelioFunction torrelioFunction = GetTorrelioFunction(code);
-            double ret = torrelioFunction.Evaluate(mps);
-            return ret;
+            return torrelioFunction.Evaluate(mps);
         }
 
         /// <summary>
@@ -46,17 +45,16 @@ namespace TORRELIO.EasyAirDiffusers.AirIntakes {
         internal override double GetSoundPower(AirDiffuserDataIn dataIn,
             AirDiffuserDataOut currentDataOut) {
 
-            double velocityLn = currentDataOut.Velocity;
+            double velocity = currentDataOut.Velocity;
             ITorrelioFunction torrelioFunction = GetTorrelioFunction("002_Lwa_Log_Multiplier");
             double multiplier = torrelioFunction.Evaluate(0);
 
             // K
-            string code = string.Format("002_Lwa_K");
+            string code = "002_Lwa_K";
             torrelioFunction = GetTorrelioFunction(code);
             double kResult = torrelioFunction.Evaluate(dataIn.Width);
 
-            double ret = (multiplier * Math.Log(velocityLn)) + kResult;
-            return ret;
+            return (multiplier * Math.Log(velocity)) + kResult;
         }
     }
 }

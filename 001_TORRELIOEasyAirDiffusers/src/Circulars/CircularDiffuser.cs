@@ -77,7 +77,7 @@ namespace TORRELIO.EasyAirDiffusers.Circulars {
         internal override double GetSoundPower(
             AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut) {
 
-            double velocityLn = currentDataOut.Velocity;
+            double velocity = currentDataOut.Velocity;
             // This curve is looked up outside the try block, so if it is missing, the error is not
             // reported as missing size data.
             ITorrelioFunction torrelioFunction = GetTorrelioFunction("002_Lwa_Ln_Multiplier");
@@ -94,7 +94,7 @@ namespace TORRELIO.EasyAirDiffusers.Circulars {
                     "Error in GetSoundPower(). No data for size ({0})",
                     dataIn.CommercialSize));
             }
-            double ret = (multiplier * Math.Log(velocityLn)) + k;
+            double ret = (multiplier * Math.Log(velocity)) + k;
 
             // Damper Opening Correction Factor
             switch (dataIn.DamperOption) {
@@ -124,13 +124,13 @@ namespace TORRELIO.EasyAirDiffusers.Circulars {
         internal override double GetHorizontalRangeAt0Dot2MpsCustom(
             AirDiffuserDataIn dataIn, double effectiveVelocityMps) {
 
-            return GetHorizontalRangeAtxxMps(dataIn, effectiveVelocityMps, "0.2");
+            return GetHorizontalRangeForVelocity(dataIn, effectiveVelocityMps, "0.2");
         }
 
         internal override double GetHorizontalRangeAt0Dot5MpsCustom(
             AirDiffuserDataIn dataIn, double effectiveVelocityMps) {
 
-            return GetHorizontalRangeAtxxMps(dataIn, effectiveVelocityMps, "0.5");
+            return GetHorizontalRangeForVelocity(dataIn, effectiveVelocityMps, "0.5");
         }
 
         /// <summary>
@@ -142,8 +142,7 @@ namespace TORRELIO.EasyAirDiffusers.Circulars {
 
             double velocity = currentDataOut.Velocity;
             string code = "005_Lv_DT0_k"; // In meters
-            double aux = GetTorrelioFunction(code).Evaluate(0);
-            double ret = aux;
+            double ret = GetTorrelioFunction(code).Evaluate(0);
 
             code = "005_Lv_DT0_a_size_" + dataIn.CommercialSize;
             double b;
@@ -154,17 +153,16 @@ namespace TORRELIO.EasyAirDiffusers.Circulars {
                 throw new Exception("Error in GetVerticalRange(). No data for size ("
                     + dataIn.CommercialSize + ")");
             }
-            aux = (b * velocity) + ret;
-            ret = aux;
+            ret = (b * velocity) + ret;
 
             double supplyAirDt = dataIn.RoomSupplyAirDt;
             code = "005_Lv_DT_Multiplier";
             // The dT multiplier scales the whole linear term, so it must be applied after the size
             // term is added.
-            aux = GetTorrelioFunction(code).Evaluate(supplyAirDt);
+            double aux = GetTorrelioFunction(code).Evaluate(supplyAirDt);
             ret *= aux; // In meters
 
-            return new Nullable<double>(ret);
+            return ret;
         }
 
         /// <summary>
@@ -172,13 +170,12 @@ namespace TORRELIO.EasyAirDiffusers.Circulars {
         /// multiplied by the ceiling factor when the ceiling effect is on. The velocity text
         /// becomes part of the curve codes, so it must match the stored names exactly.
         /// </summary>
-        private double GetHorizontalRangeAtxxMps(
+        private double GetHorizontalRangeForVelocity(
             AirDiffuserDataIn dataIn, double mps, string finalVelocityString) {
 
             string code = string.Format("003_Lh_{0}mps_k", finalVelocityString);
             ITorrelioFunction torrelioFunction = GetTorrelioFunction(code);
-            double aux = torrelioFunction.Evaluate(0);
-            double ret = aux;
+            double ret = torrelioFunction.Evaluate(0);
 
             code = string.Format(
                 "003_Lh_{0}mps_a_size_{1}", finalVelocityString, dataIn.CommercialSize);
@@ -192,14 +189,13 @@ namespace TORRELIO.EasyAirDiffusers.Circulars {
                     "Error in GetHorizontalRangeAtxxMps(). No data for size ({0})",
                     dataIn.CommercialSize));
             }
-            aux = (torrelioFunction.Evaluate(0) * mps) + ret;
-            ret = aux;
+            ret = (torrelioFunction.Evaluate(0) * mps) + ret;
 
             // Ceiling Effect:
             if (dataIn.WithCeilingEffect) {
                 code = "003_Lh_CeilingEffect";
                 torrelioFunction = GetTorrelioFunction(code);
-                aux = torrelioFunction.Evaluate(0);
+                double aux = torrelioFunction.Evaluate(0);
                 ret *= aux;
             }
             return ret; // In meters

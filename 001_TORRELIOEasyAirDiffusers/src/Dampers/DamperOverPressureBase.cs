@@ -49,9 +49,7 @@ namespace TORRELIO.EasyAirDiffusers.Dampers {
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut) {
             var function        =   GetTorrelioFunction("Lwa");
             var v               =   currentDataOut.Velocity;
-            var soundPower      =   function.Evaluate(v);
-
-            return soundPower;
+            return function.Evaluate(v);
         }
 
         #endregion

@@ -83,17 +83,11 @@ namespace TORRELIO.EasyAirDiffusers.Dampers {
             var kVeff           = kVeffFunction.Evaluate(dataIn.Height);
             // The velocity through the net surface is scaled by kVeff, so the surface shrinks by
             // it, e.g. 0.4 m² with kVeff 2 gives 0.2 m², whatever the airflow (0 included).
-            var effectiveSurface= netSurface / kVeff;
-
-            return effectiveSurface;
+            return netSurface / kVeff;
         }
 
         internal override double GetPressureDrop(AirDiffuserDataIn dataIn, double mps) {
-            ITorrelioFunction fucntion = GetTorrelioFunction("Dp");
-
-            var pressureDrop = fucntion.Evaluate(mps);
-
-            return pressureDrop;
+            return GetTorrelioFunction("Dp").Evaluate(mps);
         }
 
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut) {

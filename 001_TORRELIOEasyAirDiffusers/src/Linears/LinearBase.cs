@@ -214,8 +214,8 @@ namespace TORRELIO.EasyAirDiffusers.Linears
                 var rangeByDt0 = fnRangeByDt0.Evaluate(mps);
                 // The temperature correction is rounded to two decimals before it multiplies the
                 // range, e.g. 0.876 becomes 0.88, so a 3.0 m range becomes 2.64 m.
-                var correntionFactorByDt = Math.Round(fnCorrectionByDt.Evaluate(dataIn.RoomSupplyAirDt), 2);
-                return rangeByDt0 * correntionFactorByDt;
+                var correctionFactorByDt = Math.Round(fnCorrectionByDt.Evaluate(dataIn.RoomSupplyAirDt), 2);
+                return rangeByDt0 * correctionFactorByDt;
             }
 
         }

@@ -39,22 +39,21 @@ namespace TORRELIO.EasyAirDiffusers.Linears
             // Otherwise Convert throws before the try block.
             int numberOfSlots = SlotLinearDiffuser.GetNumberOfSlots(dataIn.CommercialSize);
 
-            string method;
+            string functionName;
             if (dataIn.IsWorkingInSupplyMode())
             {
-                method = string.Format("002_Lw_{0}way_supply", numberOfSlots);
+                functionName = string.Format("002_Lw_{0}way_supply", numberOfSlots);
             }
             else
             {
-                method = string.Format("002_Lw_{0}way_exhaust", numberOfSlots);
+                functionName = string.Format("002_Lw_{0}way_exhaust", numberOfSlots);
             }
 
             // Any failure reading the curve, including a slot count with no curve, is reported as
             // a wrong number of slots.
             try
             {
-                double predictedNoise = this.GetTorrelioFunction(method).Evaluate(mps);
-                return predictedNoise;
+                return this.GetTorrelioFunction(functionName).Evaluate(mps);
             }
             catch (Exception)
             {
@@ -130,12 +129,10 @@ namespace TORRELIO.EasyAirDiffusers.Linears
                 return 0;
             }
 
-            string method = string.Format("003_Lh_{0}way", numberOfSlots);
+            string functionName = string.Format("003_Lh_{0}way", numberOfSlots);
             try
             {
-                double result = this.GetTorrelioFunction(method).Evaluate(effectiveVelocityMps);
-
-                return result;
+                return this.GetTorrelioFunction(functionName).Evaluate(effectiveVelocityMps);
             }
             catch (Exception)
             {
@@ -146,11 +143,10 @@ namespace TORRELIO.EasyAirDiffusers.Linears
         public double GetSoundPowerSupplyMode(double mps)
         {
             int numberOfSlots = SlotLinearDiffuser.GetNumberOfSlots(this.DataIn.CommercialSize);
-            string method = string.Format("002_Lw_{0}way_supply", numberOfSlots);
+            string functionName = string.Format("002_Lw_{0}way_supply", numberOfSlots);
             try
             {
-                double predictedNoise = this.GetTorrelioFunction(method).Evaluate(mps);
-                return predictedNoise;
+                return this.GetTorrelioFunction(functionName).Evaluate(mps);
             }
             catch (Exception)
             {
@@ -161,11 +157,10 @@ namespace TORRELIO.EasyAirDiffusers.Linears
         public double GetSoundPowerExhaustMode(double mps)
         {
             int numberOfSlots = SlotLinearDiffuser.GetNumberOfSlots(this.DataIn.CommercialSize);
-            string method = string.Format("002_Lw_{0}way_exhaust", numberOfSlots);
+            string functionName = string.Format("002_Lw_{0}way_exhaust", numberOfSlots);
             try
             {
-                double predictedNoise = this.GetTorrelioFunction(method).Evaluate(mps);
-                return predictedNoise;
+                return this.GetTorrelioFunction(functionName).Evaluate(mps);
             }
             catch (Exception)
             {
@@ -179,12 +174,11 @@ namespace TORRELIO.EasyAirDiffusers.Linears
         /// </summary>
         private double GetPressureDropSupplyMode(AirDiffuserDataIn dataIn, double mps)
         {
-            string method = "001_Dp_" + dataIn.ProductId + "_Supply";
+            string functionName = "001_Dp_" + dataIn.ProductId + "_Supply";
 
             try
             {
-                double pressureLoss = this.GetTorrelioFunction(method).Evaluate(mps);
-                return pressureLoss;
+                return this.GetTorrelioFunction(functionName).Evaluate(mps);
             }
             catch (Exception)
             {
@@ -194,11 +188,10 @@ namespace TORRELIO.EasyAirDiffusers.Linears
         
         private double GetPressureDropExhaustNoFilterMode(AirDiffuserDataIn dataIn, double mps)
         {
-            string method = "001_Dp_" + dataIn.ProductId + "_Exhaust_NoFilter";
+            string functionName = "001_Dp_" + dataIn.ProductId + "_Exhaust_NoFilter";
             try
             {
-                double pressureLoss = this.GetTorrelioFunction(method).Evaluate(mps);
-                return pressureLoss;
+                return this.GetTorrelioFunction(functionName).Evaluate(mps);
             }
             catch (Exception)
             {
@@ -208,11 +201,10 @@ namespace TORRELIO.EasyAirDiffusers.Linears
         
         private double GetPressureDropExhaustG2FilterMode(AirDiffuserDataIn dataIn, double mps)
         {
-            string method = "001_Dp_" + dataIn.ProductId + "_Exhaust_G2";
+            string functionName = "001_Dp_" + dataIn.ProductId + "_Exhaust_G2";
             try
             {
-                double pressureLoss = this.GetTorrelioFunction(method).Evaluate(mps);
-                return pressureLoss;
+                return this.GetTorrelioFunction(functionName).Evaluate(mps);
             }
             catch (Exception)
             {
@@ -229,9 +221,7 @@ namespace TORRELIO.EasyAirDiffusers.Linears
         private static int GetNumberOfSlots(string commercialSize)
         {
             string[] sizeSplit = commercialSize.Split('/');
-            int numberOfSlots = Convert.ToInt32(sizeSplit[0]);
-
-            return numberOfSlots;
+            return Convert.ToInt32(sizeSplit[0]);
         }
     }
 }

@@ -96,8 +96,8 @@ namespace TORRELIO.EasyAirDiffusers.Linears
                 int slots = airDiffuserDataOut.Slots;
                 // The row is chosen by width and slot count; zero or several matches leave the
                 // price at 0.
-                string exam = string.Format("L={0} AND Slots={1}", width, slots);
-                dataTable = DataBase.Select(dataTable, exam);
+                string filter = string.Format("L={0} AND Slots={1}", width, slots);
+                dataTable = DataBase.Select(dataTable, filter);
                 if (dataTable != null && dataTable.Rows.Count == 1)
                 {
                     DataRow dataRow = dataTable.Rows[0];

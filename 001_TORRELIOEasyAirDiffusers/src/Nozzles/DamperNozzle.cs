@@ -89,7 +89,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
             // The comparison is ordinal and case-sensitive, so "tla" is priced at zero.
             if (productId != "TLA" && productId != "TLAT")
             {
-                airDiffuserDataOut.Price = 0f;
+                airDiffuserDataOut.Price = 0;
                 return;
             }
 
@@ -132,18 +132,18 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
         /// </summary>
         internal override double GetPressureDrop(AirDiffuserDataIn dataIn, double mps)
         {
-            double fullOpenDamperMpsResult = this.GetTorrelioFunction("001_DpOpenDamper").Evaluate(mps);
+            double fullOpenPressureDrop = this.GetTorrelioFunction("001_DpOpenDamper").Evaluate(mps);
 
             switch (dataIn.DamperOption)
             {
                 case "100%":
-                    return fullOpenDamperMpsResult;
+                    return fullOpenPressureDrop;
                 case "75%":
-                    return this.GetTorrelioFunction("001_Dp75OpenDamperCorrection").Evaluate(fullOpenDamperMpsResult);
+                    return this.GetTorrelioFunction("001_Dp75OpenDamperCorrection").Evaluate(fullOpenPressureDrop);
                 case "50%":
-                    return this.GetTorrelioFunction("001_Dp50OpenDamperCorrection").Evaluate(fullOpenDamperMpsResult);
+                    return this.GetTorrelioFunction("001_Dp50OpenDamperCorrection").Evaluate(fullOpenPressureDrop);
                 case "25%":
-                    return this.GetTorrelioFunction("001_Dp25OpenDamperCorrection").Evaluate(fullOpenDamperMpsResult);
+                    return this.GetTorrelioFunction("001_Dp25OpenDamperCorrection").Evaluate(fullOpenPressureDrop);
                 default:
                     // Unlike FixedDamperNozzle, "-" is not accepted here, so a damper option must
                     // always be chosen for this product.
@@ -163,9 +163,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
             }
 
             // Each commercial size needs its own curve named "002_Induction_size_<size>".
-            double inductionMpsResult = this.GetTorrelioFunction(string.Format("002_Induction_size_{0}", dataIn.CommercialSize)).Evaluate(0);
-
-            return inductionMpsResult;
+            return this.GetTorrelioFunction(string.Format("002_Induction_size_{0}", dataIn.CommercialSize)).Evaluate(0);
         }
 
         /// <summary>
@@ -174,35 +172,32 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
         /// </summary>
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut)
         {
-            string method = string.Format("003_LwaOpenDamper_size_{0}", dataIn.CommercialSize);
+            string functionName = string.Format("003_LwaOpenDamper_size_{0}", dataIn.CommercialSize);
 
             double mps = currentDataOut.Velocity;
-            ITorrelioFunction torrelioFunction = this.GetTorrelioFunction(method);
-            double fullOpenDamperMpsResult = torrelioFunction.Evaluate(mps);
+            ITorrelioFunction torrelioFunction = this.GetTorrelioFunction(functionName);
+            double fullOpenSoundPower = torrelioFunction.Evaluate(mps);
 
             switch (dataIn.DamperOption)
             {
                 case "100%":
-                    return fullOpenDamperMpsResult;
+                    return fullOpenSoundPower;
                 case "75%":
                     {
                         torrelioFunction = this.GetTorrelioFunction("003_LwaOpenDamper_75");
-                        double dp75 = torrelioFunction.Evaluate(0);
-                        return fullOpenDamperMpsResult + dp75;
+                        return fullOpenSoundPower + torrelioFunction.Evaluate(0);
                     }
 
                 case "50%":
                     {
                         torrelioFunction = this.GetTorrelioFunction("003_LwaOpenDamper_50");
-                        double dp50 = torrelioFunction.Evaluate(0);
-                        return fullOpenDamperMpsResult + dp50;
+                        return fullOpenSoundPower + torrelioFunction.Evaluate(0);
                     }
 
                 case "25%":
                     {
                         torrelioFunction = this.GetTorrelioFunction("003_LwaOpenDamper_25");
-                        double dp25 = torrelioFunction.Evaluate(0);
-                        return fullOpenDamperMpsResult + dp25;
+                        return fullOpenSoundPower + torrelioFunction.Evaluate(0);
                     }
 
                 default:
@@ -333,8 +328,8 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                 return 0;
             }
 
-            string method = string.Format("004_HorizontalRangeAt0.5mps_size_{0}_WithoutCeilingEffect", dataIn.CommercialSize);
-            double horizontalRangeAt0Dot5MpsWithoutCeilingEffetc = this.GetTorrelioFunction(method).Evaluate(mps);
+            string functionName = string.Format("004_HorizontalRangeAt0.5mps_size_{0}_WithoutCeilingEffect", dataIn.CommercialSize);
+            double horizontalRange = this.GetTorrelioFunction(functionName).Evaluate(mps);
 
             switch (velocityString)
             {
@@ -343,7 +338,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                 case "0.3":
                     // The 0.3 m/s correction takes a throw length as input, not a velocity, so it
                     // must be applied to the 0.5 m/s result.
-                    horizontalRangeAt0Dot5MpsWithoutCeilingEffetc = this.GetTorrelioFunction("004_HorizontalRangeAt0.3mps_Correction").Evaluate(horizontalRangeAt0Dot5MpsWithoutCeilingEffetc);
+                    horizontalRange = this.GetTorrelioFunction("004_HorizontalRangeAt0.3mps_Correction").Evaluate(horizontalRange);
                     break;
                 default:
                     throw new NotSupportedException("GetHorizontalRangeForVelocity(). Velocity not supported.");
@@ -351,13 +346,12 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
 
             if (!dataIn.WithCeilingEffect)
             {
-                return horizontalRangeAt0Dot5MpsWithoutCeilingEffetc;
+                return horizontalRange;
             }
 
             // The ceiling correction is applied after the velocity correction, so the order of the
             // two steps matters.
-            double horizontalRangeAt0Dot5MpsWithCeilingEffetc = this.GetTorrelioFunction("004_HorizontalRange_CeilingEffectCorrection").Evaluate(horizontalRangeAt0Dot5MpsWithoutCeilingEffetc);
-            return horizontalRangeAt0Dot5MpsWithCeilingEffetc;
+            return this.GetTorrelioFunction("004_HorizontalRange_CeilingEffectCorrection").Evaluate(horizontalRange);
         }
 
         /// <summary>
@@ -371,8 +365,8 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                 return 0;
             }
 
-            string method = string.Format("005_Lvf_DT10_size_{0}", dataIn.CommercialSize);
-            double verticalRangeDt10 = this.GetTorrelioFunction(method).Evaluate(mps);
+            string functionName = string.Format("005_Lvf_DT10_size_{0}", dataIn.CommercialSize);
+            double verticalRangeDt10 = this.GetTorrelioFunction(functionName).Evaluate(mps);
 
             double correctionFactor =
                 Math.Round(
@@ -380,8 +374,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                         Math.Abs(dt)),
                     2);
 
-            double verticalRangeForColdAir = verticalRangeDt10 * correctionFactor;
-            return verticalRangeForColdAir;
+            return verticalRangeDt10 * correctionFactor;
         }
 
         /// <summary>
@@ -395,8 +388,8 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                 return 0;
             }
 
-            string method = string.Format("006_Lvc_DT5_0.5mps_size_{0}", dataIn.CommercialSize);
-            double verticalRangeDt5 = this.GetTorrelioFunction(method).Evaluate(mps);
+            string functionName = string.Format("006_Lvc_DT5_0.5mps_size_{0}", dataIn.CommercialSize);
+            double verticalRangeDt5 = this.GetTorrelioFunction(functionName).Evaluate(mps);
             double correctionFactor =
                 Math.Round(
                     this.GetTorrelioFunction("006_Lvc_DT_CorrectionFactor").Evaluate(

@@ -76,7 +76,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
             string productId = this.GetProductId();
             if (productId != "TLA" && productId != "TLAT")
             {
-                airDiffuserDataOut.Price = 0f;
+                airDiffuserDataOut.Price = 0;
                 return;
             }
 
@@ -113,7 +113,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
 
         internal override double GetPressureDrop(AirDiffuserDataIn dataIn, double mps)
         {
-            double fullOpenDamperMpsResult = this.GetTorrelioFunction("001_DpOpenDamper").Evaluate(mps);
+            double fullOpenPressureDrop = this.GetTorrelioFunction("001_DpOpenDamper").Evaluate(mps);
 
             // "-", meaning no setting, is treated as fully open. Partial openings map the
             // open-damper drop through their own correction curve.
@@ -121,13 +121,13 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
             {
                 case "-":
                 case "100%":
-                    return fullOpenDamperMpsResult;
+                    return fullOpenPressureDrop;
                 case "75%":
-                    return this.GetTorrelioFunction("001_Dp75OpenDamperCorrection").Evaluate(fullOpenDamperMpsResult);
+                    return this.GetTorrelioFunction("001_Dp75OpenDamperCorrection").Evaluate(fullOpenPressureDrop);
                 case "50%":
-                    return this.GetTorrelioFunction("001_Dp50OpenDamperCorrection").Evaluate(fullOpenDamperMpsResult);
+                    return this.GetTorrelioFunction("001_Dp50OpenDamperCorrection").Evaluate(fullOpenPressureDrop);
                 case "25%":
-                    return this.GetTorrelioFunction("001_Dp25OpenDamperCorrection").Evaluate(fullOpenDamperMpsResult);
+                    return this.GetTorrelioFunction("001_Dp25OpenDamperCorrection").Evaluate(fullOpenPressureDrop);
                 default:
                     throw new NotSupportedException("DamperOption not supported in GetPressureDrop()");
             }
@@ -140,9 +140,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                 return 0;
             }
 
-            double inductionMpsResult = this.GetTorrelioFunction(string.Format("002_Induction_size_{0}", dataIn.CommercialSize)).Evaluate(0);
-
-            return inductionMpsResult;
+            return this.GetTorrelioFunction(string.Format("002_Induction_size_{0}", dataIn.CommercialSize)).Evaluate(0);
         }
 
         /// <summary>
@@ -151,10 +149,10 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
         /// </summary>
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut)
         {
-            string method = string.Format("003_LwaOpenDamper_size_{0}", dataIn.CommercialSize);
+            string functionName = string.Format("003_LwaOpenDamper_size_{0}", dataIn.CommercialSize);
 
             double mps = currentDataOut.Velocity;
-            ITorrelioFunction torrelioFunction = this.GetTorrelioFunction(method);
+            ITorrelioFunction torrelioFunction = this.GetTorrelioFunction(functionName);
             double predictedNoise = torrelioFunction.Evaluate(mps);
             switch (dataIn.DamperOption)
             {
@@ -309,15 +307,15 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                 return 0;
             }
 
-            string method = string.Format("004_HorizontalRangeAt0.5mps_size_{0}_WithoutCeilingEffect", dataIn.CommercialSize);
-            double horizontalRangeAt0Dot5MpsWithoutCeilingEffetc = this.GetTorrelioFunction(method).Evaluate(mps);
+            string functionName = string.Format("004_HorizontalRangeAt0.5mps_size_{0}_WithoutCeilingEffect", dataIn.CommercialSize);
+            double horizontalRange = this.GetTorrelioFunction(functionName).Evaluate(mps);
 
             switch (velocityString)
             {
                 case "0.5":
                     break;
                 case "0.3":
-                    horizontalRangeAt0Dot5MpsWithoutCeilingEffetc = this.GetTorrelioFunction("004_HorizontalRangeAt0.3mps_Correction").Evaluate(horizontalRangeAt0Dot5MpsWithoutCeilingEffetc);
+                    horizontalRange = this.GetTorrelioFunction("004_HorizontalRangeAt0.3mps_Correction").Evaluate(horizontalRange);
                     break;
                 default:
                     throw new NotSupportedException("GetHorizontalRangeForVelocity(). Velocity not supported.");
@@ -325,13 +323,12 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
 
             if (!dataIn.WithCeilingEffect)
             {
-                return horizontalRangeAt0Dot5MpsWithoutCeilingEffetc;
+                return horizontalRange;
             }
 
             // The ceiling correction comes after the velocity correction; swapping the two changes
             // the result.
-            double horizontalRangeAt0Dot5MpsWithCeilingEffetc = this.GetTorrelioFunction("004_HorizontalRange_CeilingEffectCorrection").Evaluate(horizontalRangeAt0Dot5MpsWithoutCeilingEffetc);
-            return horizontalRangeAt0Dot5MpsWithCeilingEffetc;
+            return this.GetTorrelioFunction("004_HorizontalRange_CeilingEffectCorrection").Evaluate(horizontalRange);
         }
 
         /// <summary>
@@ -345,8 +342,8 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                 return 0;
             }
 
-            string method = string.Format("005_Lvf_DT10_size_{0}", dataIn.CommercialSize);
-            double verticalRangeDt10 = this.GetTorrelioFunction(method).Evaluate(mps);
+            string functionName = string.Format("005_Lvf_DT10_size_{0}", dataIn.CommercialSize);
+            double verticalRangeDt10 = this.GetTorrelioFunction(functionName).Evaluate(mps);
 
             double correctionFactor =
                 Math.Round(
@@ -354,8 +351,7 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                         Math.Abs(dt)),
                     2);
 
-            double verticalRangeForColdAir = verticalRangeDt10 * correctionFactor;
-            return verticalRangeForColdAir;
+            return verticalRangeDt10 * correctionFactor;
         }
 
         /// <summary>
@@ -369,8 +365,8 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
                 return 0;
             }
 
-            string method = string.Format("006_Lvc_DT5_0.5mps_size_{0}", dataIn.CommercialSize);
-            double verticalRangeDt5 = this.GetTorrelioFunction(method).Evaluate(mps);
+            string functionName = string.Format("006_Lvc_DT5_0.5mps_size_{0}", dataIn.CommercialSize);
+            double verticalRangeDt5 = this.GetTorrelioFunction(functionName).Evaluate(mps);
             double correctionFactor =
                 Math.Round(
                     this.GetTorrelioFunction("006_Lvc_DT_CorrectionFactor").Evaluate(

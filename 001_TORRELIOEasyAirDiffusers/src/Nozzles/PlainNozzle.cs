@@ -68,10 +68,9 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
         internal override double GetPressureDrop(AirDiffuserDataIn dataIn, double mps)
         {
             // Pressure drop depends only on size and velocity; damper options are ignored.
-            string method = "Dp_size_" + dataIn.CommercialSize;
+            string functionName = "Dp_size_" + dataIn.CommercialSize;
 
-            double predictedPressure = this.GetTorrelioFunction(method).Evaluate(mps);
-            return predictedPressure;
+            return this.GetTorrelioFunction(functionName).Evaluate(mps);
         }
 
         internal override double GetInduction(AirDiffuserDataIn dataIn)
@@ -83,18 +82,16 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
 
             // Exhaust gives no induction. For supply the value depends only on size, so the curve
             // is read at 0.
-            double predictedInduction = this.GetTorrelioFunction("Induction_size_" + dataIn.CommercialSize).Evaluate(0);
-            return predictedInduction;
+            return this.GetTorrelioFunction("Induction_size_" + dataIn.CommercialSize).Evaluate(0);
         }
 
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut)
         {
             // Sound power is read from the size curve with no damper correction.
-            string method = "Lwa_size_" + dataIn.CommercialSize;
+            string functionName = "Lwa_size_" + dataIn.CommercialSize;
 
             double mps = currentDataOut.Velocity;
-            double predictedNoise = this.GetTorrelioFunction(method).Evaluate(mps);
-            return predictedNoise;
+            return this.GetTorrelioFunction(functionName).Evaluate(mps);
         }
 
         #region HorizontalRange
@@ -106,10 +103,8 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
         internal override double GetHorizontalRangeAt0Dot3MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityMps)
         {
             string withOrWithoutCeilingEffect = dataIn.WithCeilingEffect ? "Con" : "Sin";
-            string method = "L_" + withOrWithoutCeilingEffect + "EfectoTecho_0.5_size_" + dataIn.CommercialSize;
-            double resultAt0Dot5Mps = this.GetTorrelioFunction(method).Evaluate(effectiveVelocityMps);
-
-            return resultAt0Dot5Mps;
+            string functionName = "L_" + withOrWithoutCeilingEffect + "EfectoTecho_0.5_size_" + dataIn.CommercialSize;
+            return this.GetTorrelioFunction(functionName).Evaluate(effectiveVelocityMps);
         }
 
         /// <summary>
@@ -119,10 +114,8 @@ namespace TORRELIO.EasyAirDiffusers.Nozzles
         internal override double GetHorizontalRangeAt0Dot5MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityMps)
         {
             string withOrWithoutCeilingEffect = dataIn.WithCeilingEffect ? "Con" : "Sin";
-            string method = "L_" + withOrWithoutCeilingEffect + "EfectoTecho_1.0_size_" + dataIn.CommercialSize;
-            double resultAt1Mps = this.GetTorrelioFunction(method).Evaluate(effectiveVelocityMps);
-
-            return resultAt1Mps;
+            string functionName = "L_" + withOrWithoutCeilingEffect + "EfectoTecho_1.0_size_" + dataIn.CommercialSize;
+            return this.GetTorrelioFunction(functionName).Evaluate(effectiveVelocityMps);
         }
         #endregion HorizontalRange
 

@@ -77,9 +77,7 @@ namespace TORRELIO.EasyAirDiffusers.Plenum
 	    {
 		    ITorrelioFunction f = GetTorrelioFunction("Dp");
 		
-		    double Dp =  f.Evaluate(mps);
-		
-		    return Dp;
+		    return f.Evaluate(mps);
 	    }
 
 	    internal override double GetInduction(AirDiffuserDataIn dataIn)

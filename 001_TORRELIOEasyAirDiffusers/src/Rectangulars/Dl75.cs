@@ -86,17 +86,17 @@ namespace TORRELIO.EasyAirDiffusers.Rectangulars
 
             // Get Lwa Size Function
             double v = currentDataOut.Velocity;
-            ITorrelioFunction fSize = GetTorrelioFunction("002_Lwa_DamperOpen100_Multiplier");
+            ITorrelioFunction function = GetTorrelioFunction("002_Lwa_DamperOpen100_Multiplier");
 
             // Get Lwa
 
-            double m = fSize.Evaluate(0.0);     // Dummy evaluate
+            double m = function.Evaluate(0.0);     // Dummy evaluate
 
             // Width and height are in millimetres and A is in m². For example, 600 x 100 mm gives
             // 0.06 m².
             double A = dataIn.Width * dataIn.Height * Math.Pow(10,-6.0);
-            fSize = GetTorrelioFunction("002_Lwa_Constant_Function");
-            double c = fSize.Evaluate(A);
+            function = GetTorrelioFunction("002_Lwa_Constant_Function");
+            double c = function.Evaluate(A);
 
             // Sound power rises with the natural log of velocity. A velocity of zero gives
             // negative infinity, and a negative velocity gives NaN.
@@ -106,16 +106,16 @@ namespace TORRELIO.EasyAirDiffusers.Rectangulars
             switch (dataIn.DamperOption)
             {
                 case "75%":
-                    fSize = GetTorrelioFunction("002_Lwa_75_DamperOpenCorrectionFactor");
-                    Lwa += fSize.Evaluate(0);
+                    function = GetTorrelioFunction("002_Lwa_75_DamperOpenCorrectionFactor");
+                    Lwa += function.Evaluate(0);
                     break;
                 case "50%":
-                    fSize = GetTorrelioFunction("002_Lwa_50_DamperOpenCorrectionFactor");
-                    Lwa += fSize.Evaluate(0);
+                    function = GetTorrelioFunction("002_Lwa_50_DamperOpenCorrectionFactor");
+                    Lwa += function.Evaluate(0);
                     break;
                 case "25%":
-                    fSize = GetTorrelioFunction("002_Lwa_25_DamperOpenCorrectionFactor");
-                    Lwa += fSize.Evaluate(0);
+                    function = GetTorrelioFunction("002_Lwa_25_DamperOpenCorrectionFactor");
+                    Lwa += function.Evaluate(0);
                     break;
                 case "100%":
                     break;
@@ -140,12 +140,12 @@ namespace TORRELIO.EasyAirDiffusers.Rectangulars
 
         internal override double GetHorizontalRangeAt0Dot2MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityMps)
         {
-            return GetHorizontalRangeAtxxMpsCustom(dataIn,effectiveVelocityMps, "0.2");
+            return GetHorizontalRangeForVelocity(dataIn,effectiveVelocityMps, "0.2");
         }
 
         internal override double GetHorizontalRangeAt0Dot5MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityMps)
         {
-            return GetHorizontalRangeAtxxMpsCustom(dataIn, effectiveVelocityMps, "0.5");
+            return GetHorizontalRangeForVelocity(dataIn, effectiveVelocityMps, "0.5");
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace TORRELIO.EasyAirDiffusers.Rectangulars
         /// the velocity, plus a constant. The result is then remapped if the ceiling effect
         /// applies. Only the two listed ProductIds have curves.
         /// </summary>
-        private double GetHorizontalRangeAtxxMpsCustom(AirDiffuserDataIn dataIn, double mps, string finalVelocity)
+        private double GetHorizontalRangeForVelocity(AirDiffuserDataIn dataIn, double mps, string finalVelocity)
         {
             FillWidthAndHeight(dataIn);
 

@@ -218,7 +218,7 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
             return base.GetVerticalRange(dataIn, currentDataOut);
         }
 
-        internal override double GetHorizontalRangeAt0Dot2MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityM3Ps)
+        internal override double GetHorizontalRangeAt0Dot2MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityMps)
         {
             var dt = dataIn.RoomSupplyAirDt;
 
@@ -228,7 +228,7 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
             // the named function.
             var c = p.Evaluate(dt);
 
-            return base.GetHorizontalRangeAt0Dot2MpsCustom(dataIn, effectiveVelocityM3Ps) * c;
+            return base.GetHorizontalRangeAt0Dot2MpsCustom(dataIn, effectiveVelocityMps) * c;
         }
     }
 }

@@ -43,15 +43,13 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
 		    // One curve serves all sizes and options: the drop depends only on the velocity passed
 		    // in.
 		    ITorrelioFunction f = GetTorrelioFunction("001_Dp");
-		    double result = f.Evaluate(mps);
-
-		    return result;
+		    return f.Evaluate(mps);
 	    }
 	    /// <summary>
 	    /// Horizontal range at 0.2 m/s: a size-specific constant times the effective velocity, then
 	    /// scaled by a curve of the room/supply temperature difference.
 	    /// </summary>
-	    internal override double GetHorizontalRangeAt0Dot2MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityM3Ps)
+	    internal override double GetHorizontalRangeAt0Dot2MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityMps)
 	    {
 
 		    // The commercial size is put into the function name, so a size with no such curve
@@ -64,7 +62,7 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
 			
 			    // The size curve is evaluated at 0 only to read its constant, so range grows
 			    // linearly with velocity.
-			    double Z = f.Evaluate(0) * effectiveVelocityM3Ps;
+			    double Z = f.Evaluate(0) * effectiveVelocityMps;
 			    double deltaTemp = dataIn.RoomSupplyAirDt;
 
 			    f = GetTorrelioFunction("HorizontalRangeAt0.2mps_DT_Correction");
@@ -139,8 +137,7 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
                 ITorrelioFunction f = GetTorrelioFunction(fName);
 
                 // Get Lwa
-                double Lwa = f.Evaluate(v);
-                return Lwa;
+                return f.Evaluate(v);
             }
             catch (Exception)
             {

@@ -70,7 +70,7 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
         /// no horizontal throw and return 0. The horizontal and split outlets use separate curves
         /// for with and without ceiling effect.
         /// </summary>
-        internal override double GetHorizontalRangeAt0Dot2MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityM3Ps)
+        internal override double GetHorizontalRangeAt0Dot2MpsCustom(AirDiffuserDataIn dataIn, double effectiveVelocityMps)
         {
             if (dataIn.DiffuserFunction == "Exhaust")
             {
@@ -86,23 +86,23 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
                         if (dataIn.WithCeilingEffect)
                         {
                             // with ceiling effect
-                            return GetTorrelioFunction("HorizontalRangeAt0.2mps_100H_WithCeilingEffect").Evaluate(effectiveVelocityM3Ps);
+                            return GetTorrelioFunction("HorizontalRangeAt0.2mps_100H_WithCeilingEffect").Evaluate(effectiveVelocityMps);
                         }
                         else
                         {
                             // without ceiling effect
-                            return GetTorrelioFunction("HorizontalRangeAt0.2mps_100H_WithoutCeilingEffect").Evaluate(effectiveVelocityM3Ps);
+                            return GetTorrelioFunction("HorizontalRangeAt0.2mps_100H_WithoutCeilingEffect").Evaluate(effectiveVelocityMps);
                         }
                     case "50H50V":
                         if (dataIn.WithCeilingEffect)
                         {
                             // with ceiling effect
-                            return GetTorrelioFunction("HorizontalRangeAt0.2mps_50H_WithCeilingEffect").Evaluate(effectiveVelocityM3Ps);
+                            return GetTorrelioFunction("HorizontalRangeAt0.2mps_50H_WithCeilingEffect").Evaluate(effectiveVelocityMps);
                         }
                         else
                         {
                             // without ceiling effect
-                            return GetTorrelioFunction("HorizontalRangeAt0.2mps_50H_WithoutCeilingEffect").Evaluate(effectiveVelocityM3Ps);
+                            return GetTorrelioFunction("HorizontalRangeAt0.2mps_50H_WithoutCeilingEffect").Evaluate(effectiveVelocityMps);
                         }
                     default:
                         // Any AirStreamOutlet other than "100V", "100H" or "50H50V" is rejected
@@ -348,7 +348,7 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
         internal override double GetSoundPower(AirDiffuserDataIn dataIn, AirDiffuserDataOut currentDataOut)
         {
             #region Preliminary definitions
-            ITorrelioFunction fSize, fVertical;
+            ITorrelioFunction fSize, fCorrection;
 
             // Velocity for calculations
             double v = currentDataOut.Velocity;
@@ -392,25 +392,25 @@ namespace TORRELIO.EasyAirDiffusers.Rotationals
             #region Plenum correction
             if (dataIn.PlenumOption == "Vertical")
             {
-                fVertical = GetTorrelioFunction("002_Lwa_Vertical_PlenumCorrectionFactor");
+                fCorrection = GetTorrelioFunction("002_Lwa_Vertical_PlenumCorrectionFactor");
                 // The correction curve is evaluated at 0 only to read its constant offset.
-                Lwa += fVertical.Evaluate(0);
+                Lwa += fCorrection.Evaluate(0);
             }
             #endregion
             #region Damper correction
             switch (dataIn.DamperOption)
             {
                 case "75%":
-                    fVertical = GetTorrelioFunction("002_Lwa_75_DamperOpenCorrectionFactor");
-                    Lwa += fVertical.Evaluate(0);
+                    fCorrection = GetTorrelioFunction("002_Lwa_75_DamperOpenCorrectionFactor");
+                    Lwa += fCorrection.Evaluate(0);
                     break;
                 case "50%":
-                    fVertical = GetTorrelioFunction("002_Lwa_50_DamperOpenCorrectionFactor");
-                    Lwa += fVertical.Evaluate(0);
+                    fCorrection = GetTorrelioFunction("002_Lwa_50_DamperOpenCorrectionFactor");
+                    Lwa += fCorrection.Evaluate(0);
                     break;
                 case "25%":
-                    fVertical = GetTorrelioFunction("002_Lwa_25_DamperOpenCorrectionFactor");
-                    Lwa += fVertical.Evaluate(0);
+                    fCorrection = GetTorrelioFunction("002_Lwa_25_DamperOpenCorrectionFactor");
+                    Lwa += fCorrection.Evaluate(0);
                     break;
                 case "100%":
                     break;
