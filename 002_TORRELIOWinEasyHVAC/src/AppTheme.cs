@@ -65,41 +65,41 @@ namespace TORRELIO.WinEasyHVAC
         {
             // The first pass copies the controls into a list, so the loop below never iterates the
             // live ControlCollection. A null excludedControls means nothing is excluded.
-            var allControlsTemp = new List<Control>();
+            var includedControls = new List<Control>();
             foreach (Control control in controlCollection)
             {
                 if (excludedControls == null || !excludedControls.Contains(control))
                 {
-                    allControlsTemp.Add(control);
+                    includedControls.Add(control);
                 }
             }
 
-            var allControls = new List<Control>();
-            foreach (var control in allControlsTemp)
+            var controlsToStyle = new List<Control>();
+            foreach (var control in includedControls)
             {
                 if (excludedControls == null || !excludedControls.Contains(control))
                 {
-                    var myInterface = control as IThemeable;
-                    if (myInterface != null)
+                    var themeable = control as IThemeable;
+                    if (themeable != null)
                     {
-                        myInterface.ApplyTheme();
+                        themeable.ApplyTheme();
                     }
                     else
                     {
-                        allControls.Add(control);
+                        controlsToStyle.Add(control);
                         if (control.HasChildren)
                         {
                             // Child controls are not checked against excludedControls, so an
                             // excluded child of an included parent still gets styled.
-                            var t = control.Controls.Cast<Control>().Where(childControl => (childControl as IThemeable) == null);
-                            allControls.AddRange(t);
+                            var nonThemeableChildren = control.Controls.Cast<Control>().Where(childControl => (childControl as IThemeable) == null);
+                            controlsToStyle.AddRange(nonThemeableChildren);
                         }
                     }
                 }
             }
             // Order matters: Label and TextBox are tested before Button. Any other control type in
             // the list is left untouched.
-            foreach (var control in allControls)
+            foreach (var control in controlsToStyle)
             {
                 var label = control as Label;
                 if (label != null)
@@ -191,7 +191,7 @@ namespace TORRELIO.WinEasyHVAC
                 {
                     // This goes through Program.AppTheme rather than this instance, just as
                     // ApplyStyleToMultipleControls does.
-                    Program.AppTheme.ApplyStyleToStandardRadioButtom(rbControl);
+                    Program.AppTheme.ApplyStyleToStandardRadioButton(rbControl);
                 }
 
             }
@@ -200,7 +200,7 @@ namespace TORRELIO.WinEasyHVAC
         {
             cbo.Cursor = Cursors.Hand;
         }
-        internal void ApplyStyleToStandardNumericUpDows(NumericUpDown nud)
+        internal void ApplyStyleToStandardNumericUpDown(NumericUpDown nud)
         {
             ApplyStyleToStandardInput(nud);
             nud.BorderStyle = BorderStyle.FixedSingle;
@@ -209,19 +209,19 @@ namespace TORRELIO.WinEasyHVAC
         {
             ApplyStyleToStandardInput(tc);
         }
-        internal void ApplyStyleToStandardRadioButtom(RadioButton rb)
+        internal void ApplyStyleToStandardRadioButton(RadioButton rb)
         {
             rb.TextAlign = ContentAlignment.MiddleLeft;
             rb.ForeColor = FormForeColor;
             rb.BackColor = FormBackgroundColor;
         }
-        internal void ApplyStyleToFlatRadioButtom(RadioButton rb)
+        internal void ApplyStyleToFlatRadioButton(RadioButton rb)
         {
             // The default flat look is white text on Silver with a Silver border, and
             // HighLightColor shows when checked.
-            ApplyStyleToFlatRadioButtom(rb, ThemeForeColor, ElegantColor, ElegantColor, HighLightColor);
+            ApplyStyleToFlatRadioButton(rb, ThemeForeColor, ElegantColor, ElegantColor, HighLightColor);
         }
-        internal void ApplyStyleToFlatRadioButtom(RadioButton rb, Color foreColor, Color backColor, Color flatBorderColor, Color checkedBackColor)
+        internal void ApplyStyleToFlatRadioButton(RadioButton rb, Color foreColor, Color backColor, Color flatBorderColor, Color checkedBackColor)
         {
             rb.FlatStyle = FlatStyle.Flat;
             rb.Cursor = Cursors.Hand;

@@ -69,7 +69,7 @@ namespace TORRELIO.WinEasyHVAC
         {
             if (includeUnits)
             {
-                return string.Format("{0:0} {1}", value, "m³/h");
+                return string.Format("{0:0} {1}", value, TextServices.M3Ph);
             }
             // Values are rounded to whole numbers, so 1234.6 gives "1235".
             return value.ToString("0");
@@ -78,7 +78,7 @@ namespace TORRELIO.WinEasyHVAC
         {
             if (includeUnits)
             {
-                return string.Format("{0:0.000} {1}", value, "m²");
+                return string.Format("{0:0.000} {1}", value, TextServices.M2);
             }
             return value.ToString("0.000");
         }
@@ -137,7 +137,7 @@ namespace TORRELIO.WinEasyHVAC
                 // Null comes back as null, not "-". Callers have to handle a null string.
                 return null;
             }
-            return Convert.ToDouble(value).ToLengthInM(includeUnits, allowNegatives);
+            return value.Value.ToLengthInM(includeUnits, allowNegatives);
         }
         internal static string ToStringTranslated(this bool value)
         {

@@ -272,8 +272,7 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             if (!CaptureEvents()) return;
             SuspendEvents();
 
-            var width = _cboWidth.Text.ToInteger();
-            _diffuser.DataIn.Width = width;
+            _diffuser.DataIn.Width = _cboWidth.Text.ToInteger();
             if (_diffuser.Properties.UseLengthAndSlotsSizes)
             {
                 // InitSlots first, so the size is built from the slot count the new width offers.
@@ -861,24 +860,24 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
 
         private void InitAirflowPressureDrop()
         {
-            var strsApd = new List<string> { _strPressureDrop + " (Pa)" };
+            var airflowPressureDropChoices = new List<string> { _strPressureDrop + " (Pa)" };
             // TLL airflow is entered per metre, so its unit label differs from every other model.
             if (_diffuser.DataIn.ProductId == "TLL")
             {
-                strsApd.Add(_strAirflow + " (m³/h/m)");
+                airflowPressureDropChoices.Add(_strAirflow + " (m³/h/m)");
             }
             else
             {
-                strsApd.Add(_strAirflow + " (m³/h)");
+                airflowPressureDropChoices.Add(_strAirflow + " (m³/h)");
             }
             if (_diffuser.DataIn.UsePressureDrop)
             {
-                GuiServices.FillComboBox(_cboAirflowPressureDrop, strsApd, 0);
+                GuiServices.FillComboBox(_cboAirflowPressureDrop, airflowPressureDropChoices, 0);
                 InitPressureDrop();
             }
             else
             {
-                GuiServices.FillComboBox(_cboAirflowPressureDrop, strsApd, 1);
+                GuiServices.FillComboBox(_cboAirflowPressureDrop, airflowPressureDropChoices, 1);
                 InitAirflow();
             }
             // The airflow/pressure drop choice comes from DataIn.UsePressureDrop and cannot be
@@ -1006,7 +1005,7 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
 
             // A result with an error, or no result, counts as an error. The detail area and
             // drawing are hidden so that stale data from the previous selection is never shown.
-            if (ShowErrorsIfExits(_selectedDataOut))
+            if (ShowErrorsIfExist(_selectedDataOut))
             {
                 _lblProductCode.Text = "";
                 _splitContainer.Visible = false;
@@ -1076,40 +1075,39 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             // The result whose Key matches the grid's selected Id is returned. If nothing matches,
             // the result is null.
             var selectedId = _torrelioGrid.GetSelectedItemId();
-            AirDiffuserDataOut selectedDataOut = null;
             foreach (var dataOut in _results)
             {
                 if (dataOut.Key == selectedId) return dataOut;
             }
-            return selectedDataOut;
+            return null;
         }
 
-        private bool ShowErrorsIfExits(AirDiffuserDataOut dOut)
+        private bool ShowErrorsIfExist(AirDiffuserDataOut dOut)
         {
             // A null result returns true without clearing earlier field errors or the message.
             if (dOut == null) return true;
             bool hasErrors;
             switch (dOut.ErrorCode)
             {
-                case 0:
+                case (int)AirDiffuserErrors.None:
                     ShowErrorMessage("");
                     hasErrors = false;
                     break;
-                case 1:
+                case (int)AirDiffuserErrors.Velocity:
                     ShowErrorMessage(_strErrorAirVelocityOutOfBounds);
                     hasErrors = true;
                     break;
-                case 2:
+                case (int)AirDiffuserErrors.HorizontalRange:
                     ShowErrorMessage(_strErrorHorizontalRangeOutOfBounds);
                     SetError(_txtHorizontalRange, _strErrorHorizontalRangeOutOfBounds);
                     hasErrors = true;
                     break;
-                case 3:
+                case (int)AirDiffuserErrors.RoomSupplyAirDt:
                     ShowErrorMessage(_strErrorDtOutOfBounds);
                     SetError(_txtDt, _strErrorDtOutOfBounds);
                     hasErrors = true;
                     break;
-                case 4:
+                case (int)AirDiffuserErrors.SizeLimit:
                     ShowErrorMessage(_strErrorDimensionsOutOfBounds);
                     hasErrors = true;
                     break;
@@ -1192,7 +1190,7 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             daTable.Columns.Add(_strValue);
             // TLL values are per metre of length, so airflow and effective surface get a "/m"
             // suffix.
-            var isXet = _diffuser.DataIn.ProductId == "TLL";
+            var isTll = _diffuser.DataIn.ProductId == "TLL";
             var dRow = daTable.NewRow();
             dRow[0] = _strProductCode;
             dRow[1] = dOut.ProductCode;
@@ -1201,13 +1199,13 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             dRow = daTable.NewRow();
             dRow[0] = _strAirflow;
             dRow[1] = dOut.Airflow.ToM3pH();
-            if (isXet) dRow[1] += "/m";
+            if (isTll) dRow[1] += "/m";
             daTable.Rows.Add(dRow);
 
             dRow = daTable.NewRow();
             dRow[0] = _strEffectiveSurface;
             dRow[1] = dOut.EffectiveSurface.ToM2();
-            if (isXet) dRow[1] += "/m";
+            if (isTll) dRow[1] += "/m";
             daTable.Rows.Add(dRow);
 
             dRow = daTable.NewRow();
@@ -1428,7 +1426,7 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             daTable.Columns.Add("ProductCode");
             // Column names double as keys for row filling and the grid's Id lookup. Captions carry
             // the translated header text.
-            daTable.Columns.Add("Airflow").Caption = $@"{_strAirflow} ({"m³/h"})";
+            daTable.Columns.Add("Airflow").Caption = $"{_strAirflow} ({TextServices.M3Ph})";
             daTable.Columns.Add("Dp", typeof (int)).Caption = $@"{_strPressureDrop} (Pa)";
 
             if (dOutList == null)

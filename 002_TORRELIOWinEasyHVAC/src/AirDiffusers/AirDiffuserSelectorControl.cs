@@ -45,7 +45,7 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
             
             // _rbAll is styled explicitly and every other family button copies its style, so
             // changes go here only.
-            Program.AppTheme.ApplyStyleToFlatRadioButtom(_rbAll, _pnlCentralLeft.ForeColor, _pnlCentralLeft.BackColor, _pnlCentralLeft.BackColor, Program.AppTheme.HighLightColor);
+            Program.AppTheme.ApplyStyleToFlatRadioButton(_rbAll, _pnlCentralLeft.ForeColor, _pnlCentralLeft.BackColor, _pnlCentralLeft.BackColor, Program.AppTheme.HighLightColor);
             Program.AppTheme.CopyStyleFromFlatControl(_rbAll, _rbSupplyGrilles);
             Program.AppTheme.CopyStyleFromFlatControl(_rbAll, _rbSupplyDiffusers);
             Program.AppTheme.CopyStyleFromFlatControl(_rbAll, _rbSpecialDiffusers);
@@ -267,7 +267,6 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
                 Name = modelId,
             };
 
-            var title = modelId;
             string description;
 
             // A missing short description leaves the card with empty text instead of aborting the
@@ -281,7 +280,7 @@ namespace TORRELIO.WinEasyHVAC.AirDiffusers
                 description = string.Empty;
             }
 
-            card.Init(img, title, description);
+            card.Init(img, modelId, description);
             card.Click += TemplateCard_Click;
             return card;
         }

@@ -36,11 +36,7 @@ namespace TORRELIO.WinEasyHVAC.AppSettings {
         internal static AppSettings LoadFromFile(string filePath) {
             try {
                 object deserializedObject = ObjectServices.BinaryDeserializeObjectFromFile(filePath);
-                AppSettings settings = deserializedObject as AppSettings;
-                if(settings == null) {
-                    return null;
-                }
-                return settings;
+                return deserializedObject as AppSettings;
             }
             catch {
                 return null;

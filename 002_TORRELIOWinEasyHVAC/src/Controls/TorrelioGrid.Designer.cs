@@ -52,8 +52,7 @@ namespace TORRELIO.WinEasyHVAC.Controls
         {
             if (!CaptureEvents()) return;
             if (_grid.SelectedRows.Count == 0) return;
-            var id = _grid.SelectedRows[0].Cells["Id"].Value.ToString();
-            _selectedId = id;
+            _selectedId = _grid.SelectedRows[0].Cells["Id"].Value.ToString();
             OnSelectedItemChanged();
         }
 

@@ -10,16 +10,16 @@ namespace TORRELIO.WinEasyHVAC.Services
     {
         internal static string GetSafeFilename(string filename, char replaceChar)
         {
-            var filename1 = filename.Trim();
+            var safeName = filename.Trim();
 
-            if (string.IsNullOrWhiteSpace(filename1))
+            if (string.IsNullOrWhiteSpace(safeName))
             {
-                filename1 = Guid.NewGuid().ToString();
+                safeName = Guid.NewGuid().ToString();
             }
 
             return Path.GetInvalidFileNameChars()
                 .Aggregate(
-                filename1,
+                safeName,
                 (current, c) => current.Replace(c, replaceChar));
         }
 

@@ -8,11 +8,11 @@ namespace TORRELIO.WinEasyHVAC.Services
 
     internal static class Translator
     {
-        private static readonly DataTable Dt;
+        private static readonly DataTable TextsTable;
 
         static Translator()
         {
-            Dt = TextsDataBase.GetTextsDataTable();
+            TextsTable = TextsDataBase.GetTextsDataTable();
         }
 
         internal static string GetText(string key)
@@ -75,14 +75,14 @@ namespace TORRELIO.WinEasyHVAC.Services
         {
             var selectString = string.Format(@"Key='{0}'", EscapeFilterValue(key));
 
-            if (Dt == null)
+            if (TextsTable == null)
             {
                 return @"?";
             }
 
             try
             {
-                return Dt.Select(selectString)[0][languageCode.ToUpper()].ToString();
+                return TextsTable.Select(selectString)[0][languageCode.ToUpper()].ToString();
             }
             catch (Exception)
             {
@@ -96,12 +96,12 @@ namespace TORRELIO.WinEasyHVAC.Services
         {
             var selectString = string.Format("{0}='{1}'", languageCode, EscapeFilterValue(text));
 
-            if (Dt == null)
+            if (TextsTable == null)
             {
                 return string.Empty;
             }
 
-            return Dt.Select(selectString)[0]["Key"].ToString();
+            return TextsTable.Select(selectString)[0]["Key"].ToString();
         }
 
         internal static Dictionary<string, string> GetSupportedLanguages()

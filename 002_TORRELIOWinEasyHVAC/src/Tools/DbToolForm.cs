@@ -124,8 +124,8 @@ namespace TORRELIO.WinEasyHVAC.Tools
 
         private void EncriptDataBase()
         {
-            var datBasePath = _txtDataBasePath.Text;
-            if (!IoServices.ExistsFile(datBasePath))
+            var dataBasePath = _txtDataBasePath.Text;
+            if (!IoServices.ExistsFile(dataBasePath))
             {
                 MessageBox.Show(
                     "No hay una ruta a la base de datos válida, no se puede realizar la encriptación",
@@ -142,7 +142,7 @@ namespace TORRELIO.WinEasyHVAC.Tools
                                   "Indique en qué carpeta desea que se genere el archivo encriptado"
                           };
 
-            dlg.SelectedPath = System.IO.Path.GetDirectoryName(datBasePath);
+            dlg.SelectedPath = System.IO.Path.GetDirectoryName(dataBasePath);
             if (dlg.ShowDialog(this) != DialogResult.OK)
             {
                 return;
@@ -154,7 +154,7 @@ namespace TORRELIO.WinEasyHVAC.Tools
                 System.IO.File.Delete(encriptedDestFileName);
             }
 
-            System.IO.File.Copy(datBasePath, encriptedDestFileName);
+            System.IO.File.Copy(dataBasePath, encriptedDestFileName);
 
             if (MessageBox.Show(
                 "Archivo encriptado con éxito."

@@ -76,7 +76,7 @@ namespace TORRELIO.WinEasyHVAC.Common.Drawing {
         internal TorrelioRectangle(TorrelioSize2D size) : this(new TorrelioPoint(), size) {
         }
 
-        public TorrelioRectangle(SizeF size) : this((double)size.Width, (double)size.Height) {
+        public TorrelioRectangle(SizeF size) : this(size.Width, size.Height) {
         }
         internal TorrelioRectangle(TorrelioPoint location) : this(location, new TorrelioSize2D()) {
         }
@@ -91,7 +91,7 @@ namespace TORRELIO.WinEasyHVAC.Common.Drawing {
 
         internal TorrelioRectangle(PointF location, TorrelioSize2D size) : this(new TorrelioPoint(location), size) {
         }
-        internal TorrelioRectangle(PointF location, SizeF size) : this(location, (double)size.Width, (double)size.Height) {
+        internal TorrelioRectangle(PointF location, SizeF size) : this(location, size.Width, size.Height) {
         }
 
         public TorrelioRectangle(double width, double height) : this(0, 0, width, height) {
@@ -106,15 +106,15 @@ namespace TORRELIO.WinEasyHVAC.Common.Drawing {
         internal TorrelioRectangle(PointF location, double width, double height) : this(location, new TorrelioSize2D(width, height)) {
         }
 
-        internal TorrelioRectangle(PointF corner1, PointF corner2, PointF corner4) : this(corner1, (double)(corner2.X - corner1.X), (double)(corner4.Y - corner1.Y)) {
+        internal TorrelioRectangle(PointF corner1, PointF corner2, PointF corner4) : this(corner1, corner2.X - corner1.X, corner4.Y - corner1.Y) {
         }
 
         internal static void SetCenter(TorrelioRectangle rect, TorrelioPoint center) {
-            double dx2 = rect.Size.Height / 2;
-            double dy2 = rect.Size.Width / 2;
+            double halfHeight = rect.Size.Height / 2;
+            double halfWidth = rect.Size.Width / 2;
 
-            double newX = center.X - dy2;
-            double newY = center.Y - dx2;
+            double newX = center.X - halfWidth;
+            double newY = center.Y - halfHeight;
 
             rect.Location = new TorrelioPoint(newX, newY);
         }
@@ -136,21 +136,19 @@ namespace TORRELIO.WinEasyHVAC.Common.Drawing {
         }
 
         internal static TorrelioRectangle Union(TorrelioRectangle rectA, TorrelioRectangle rectB) {
-            RectangleF retangle = RectangleF.Union(rectA.ToRectangleF(), rectB.ToRectangleF());
-            return new TorrelioRectangle(retangle);
+            return new TorrelioRectangle(RectangleF.Union(rectA.ToRectangleF(), rectB.ToRectangleF()));
         }
 
         internal static TorrelioRectangle Intersect(TorrelioRectangle rectA, TorrelioRectangle rectB) {
-            RectangleF retangle = RectangleF.Intersect(rectA.ToRectangleF(), rectB.ToRectangleF());
-            return new TorrelioRectangle(retangle);
+            return new TorrelioRectangle(RectangleF.Intersect(rectA.ToRectangleF(), rectB.ToRectangleF()));
         }
 
         internal static TorrelioPoint GetCenter(TorrelioRectangle r) {
             TorrelioPoint centro = r.Location.Clone();
-            double dx2 = r.Width / 2;
-            double dy2 = r.Height / 2;
-            centro.X += dx2;
-            centro.Y += dy2;
+            double halfWidth = r.Width / 2;
+            double halfHeight = r.Height / 2;
+            centro.X += halfWidth;
+            centro.Y += halfHeight;
 
             return centro;
         }
