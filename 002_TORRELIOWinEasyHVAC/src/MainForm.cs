@@ -52,14 +52,14 @@ namespace TORRELIO.WinEasyHVAC
 				if ((int)m.Result == HTCLIENT)
 				{
 					var mouseLocation = new Point(m.LParam.ToInt32());
-					Point myPoint = PointToClient(mouseLocation);
-					if (myPoint.Y <= MARGIN_WIDTH)
+					Point clientPoint = PointToClient(mouseLocation);
+					if (clientPoint.Y <= MARGIN_WIDTH)
 					{
-						if (myPoint.X <= MARGIN_WIDTH)
+						if (clientPoint.X <= MARGIN_WIDTH)
 						{
 							m.Result = (IntPtr)13;
 						}
-						else if (myPoint.X < Size.Width - MARGIN_WIDTH)
+						else if (clientPoint.X < Size.Width - MARGIN_WIDTH)
 						{
 							m.Result = (IntPtr)12;
 						}
@@ -68,19 +68,19 @@ namespace TORRELIO.WinEasyHVAC
 							m.Result = (IntPtr)14;
 						}
 					}
-					else if (myPoint.Y <= Size.Height - MARGIN_WIDTH)
+					else if (clientPoint.Y <= Size.Height - MARGIN_WIDTH)
 					{
-						if (myPoint.X <= MARGIN_WIDTH)
+						if (clientPoint.X <= MARGIN_WIDTH)
 							m.Result = (IntPtr)10;
-						else if (myPoint.X < (Size.Width - MARGIN_WIDTH))
+						else if (clientPoint.X < (Size.Width - MARGIN_WIDTH))
 							m.Result = (IntPtr)2;
 						else m.Result = (IntPtr)11;
 					}
 					else
 					{
-						if (myPoint.X <= MARGIN_WIDTH)
+						if (clientPoint.X <= MARGIN_WIDTH)
 							m.Result = (IntPtr)16;
-						else if (myPoint.X < Size.Width - MARGIN_WIDTH)
+						else if (clientPoint.X < Size.Width - MARGIN_WIDTH)
 							m.Result = (IntPtr)15;
 						else m.Result = (IntPtr)17;
 					}
@@ -480,8 +480,8 @@ namespace TORRELIO.WinEasyHVAC
 			{
 				return;
 			}
-			var projectNameControl = sender as ProjectViewControl;
-			if (projectNameControl == null)
+			var projectViewControl = sender as ProjectViewControl;
+			if (projectViewControl == null)
 			{
 				return;
 			}
@@ -490,7 +490,7 @@ namespace TORRELIO.WinEasyHVAC
 			_projectTreeControl.ReadProjectName();
 			_projectTreeControl.ResumeEvents();
 
-			projectNameControl.Focus();
+			projectViewControl.Focus();
 		}
 
 		void ItemNameChanged(object sender, EventArgs e)
@@ -516,7 +516,7 @@ namespace TORRELIO.WinEasyHVAC
 
 		#region Public access to Air Diffuser selector
 		/// <summary>
-		/// Called from AirDiffuserSelectorControlTsModel
+		/// Called when the project tree asks for a new item
 		/// </summary>
 		/// <param name="pItem"></param>
 		internal void OpenAirDiffuserSelector(ProjectItem pItem)
@@ -536,7 +536,7 @@ namespace TORRELIO.WinEasyHVAC
 		}
 
 		/// <summary>
-		/// Called from AirDiffuserSelectorControlTsModel
+		/// Called from AirDiffuserSelectorControl
 		/// </summary>
 		internal void CloseAirDiffuserSelector()
 		{
@@ -672,15 +672,15 @@ namespace TORRELIO.WinEasyHVAC
 		{
 			if (_project != null)
 			{
-				DialogResult tmp = MessageBox.Show(Translator.GetText("MsgSaveCurrentProjectPattern").Replace("#projectName#", _project.Name),
+				DialogResult answer = MessageBox.Show(Translator.GetText("MsgSaveCurrentProjectPattern").Replace("#projectName#", _project.Name),
 					Program.GetAppName(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
-				if (tmp == DialogResult.Yes)
+				if (answer == DialogResult.Yes)
 				{
 					Refresh();
 					SaveProjectAs();
 				}
 
-				if (tmp == DialogResult.Cancel)
+				if (answer == DialogResult.Cancel)
 				{
 					return false;
 				}
@@ -729,15 +729,15 @@ namespace TORRELIO.WinEasyHVAC
 		{
 			if (_project != null)
 			{
-				DialogResult tmp = MessageBox.Show(Translator.GetText("MsgSaveCurrentProjectPattern").Replace("#projectName#", _project.Name),
+				DialogResult answer = MessageBox.Show(Translator.GetText("MsgSaveCurrentProjectPattern").Replace("#projectName#", _project.Name),
 					Program.GetAppName(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
-				if (tmp == DialogResult.Yes)
+				if (answer == DialogResult.Yes)
 				{
 					Refresh();
 					SaveProjectAs();
 				}
 
-				if (tmp == DialogResult.Cancel)
+				if (answer == DialogResult.Cancel)
 				{
 					return false;
 				}

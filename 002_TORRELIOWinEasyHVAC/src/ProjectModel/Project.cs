@@ -71,9 +71,9 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
         /// <summary>
         /// True for an empty project, since All over no items is true.
         /// </summary>
-        internal bool IsAlready()
+        internal bool IsReady()
         {
-            return Items.All(item => item.IsAlready());
+            return Items.All(item => item.IsReady());
         }
         #endregion
 

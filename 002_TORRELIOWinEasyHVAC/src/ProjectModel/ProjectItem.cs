@@ -6,7 +6,7 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
     public class ProjectItem:ProjectModelBaseObject
     {
         /// <summary>
-        /// Not set by the constructor, so a new item starts as not ready until SetIsAlready is
+        /// Not set by the constructor, so a new item starts as not ready until SetIsReady is
         /// called.
         /// </summary>
         private bool _isAlready;
@@ -36,14 +36,14 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
             return cloneObj;
         }
 
-        public bool IsAlready()
+        public bool IsReady()
         {
             return _isAlready;
         }
 
-        internal void SetIsAlready(bool isAlready)
+        internal void SetIsReady(bool isReady)
         {
-            _isAlready = isAlready;
+            _isAlready = isReady;
         }
 
     }

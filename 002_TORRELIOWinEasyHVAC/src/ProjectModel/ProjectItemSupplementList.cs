@@ -27,9 +27,9 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel
             : this()
         {
             Items.Clear();
-            foreach (var projectItemSupplemen in items)
+            foreach (var supplement in items)
             {
-                Items.Add(projectItemSupplemen);
+                Items.Add(supplement);
             }
         }
 

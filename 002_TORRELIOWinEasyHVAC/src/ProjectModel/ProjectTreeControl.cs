@@ -14,11 +14,11 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel {
   /// GetSelectedProjectItem.
   /// </summary>
   public   class ProjectTreeControl : TorrelioControlBase {
-    private bool _collapse;
+    private bool _collapsed;
     private int _lastContainerWidth;
 
     private bool _showOnlyAddButton;
-    private bool _textsLoaded;
+    private bool _initialized;
 
     private TreeNode _itemNode;
     private string _productItemsNodeText;
@@ -73,10 +73,10 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel {
     /// theme applied.
     /// </summary>
     internal void Init(Project p) {
-      if (!_textsLoaded) {
+      if (!_initialized) {
         Init();
         LoadTexts();
-        _textsLoaded = true;
+        _initialized = true;
       }
 
       Project = p;
@@ -325,9 +325,9 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel {
       if (mainform == null) {
         return;
       }
-      _collapse = !_collapse;
+      _collapsed = !_collapsed;
 
-      if (_collapse) {
+      if (_collapsed) {
         // The panel width is stored before the splitter shrinks to the collapse button's width,
         // and restored on expand.
         _lastContainerWidth = mainform.SplitContainer.Panel1.Width;
@@ -349,7 +349,7 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel {
         mainform.SplitContainer.SplitterDistance = _lastContainerWidth;
       }
 
-      mainform.ShowMainToolBar(!_collapse);
+      mainform.ShowMainToolBar(!_collapsed);
     }
 
     private void Init() {
@@ -434,13 +434,12 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel {
       _btnRemoveProjectItem.Location = newLocation;
       _btnRemoveProjectItem.Width = Width - (newLocation.X + 1);
       // Resize also runs while collapsed, so the remove button stays hidden then.
-      _btnRemoveProjectItem.Visible = !_collapse;
+      _btnRemoveProjectItem.Visible = !_collapsed;
     }
 
     private ProjectItem GetProjectItemByKey(string key) {
       // Returns null when no key matches, and the first match if keys repeat.
-      var foundItems = Project.Items.FirstOrDefault(pItem => pItem.Key == key);
-      return foundItems;
+      return Project.Items.FirstOrDefault(pItem => pItem.Key == key);
     }
 
     private void ShowContextMenuStrip(Point location) {
@@ -450,9 +449,9 @@ namespace TORRELIO.WinEasyHVAC.ProjectModel {
       _contextMenuStrip.Items.Add(_deleteToolStripItem);
       _contextMenuStrip.Items.Add(_duplicateToolStripItem);
       var selectedKey = (string)_selectedNode.Tag;
-      ProjectItem model = GetProjectItemByKey(selectedKey);
-      if (model != null) {
-        if (model.Data is AirDiffuserBase) {
+      ProjectItem selectedItem = GetProjectItemByKey(selectedKey);
+      if (selectedItem != null) {
+        if (selectedItem.Data is AirDiffuserBase) {
           _contextMenuStrip.Items.Add(_createItemFromThisToolStripItem);
         }
       }
