@@ -53,15 +53,15 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
                 // Items whose Data is not an AirDiffuserBase keep their row, but the product-code
                 // cell stays empty.
-                object dataOut = p.Items[i].Data;
-                if (dataOut != null)
+                object itemData = p.Items[i].Data;
+                if (itemData != null)
                 {
-                    var ot = dataOut as AirDiffuserBase;
-                    if (ot != null)
+                    var airDiffuser = itemData as AirDiffuserBase;
+                    if (airDiffuser != null)
                     {
-                        var dataOutAd = ot.GetCalculation();
+                        var calculation = airDiffuser.GetCalculation();
                         par = ((WTextBody)presentationTable[i + 1, 1]).AddParagraph();
-                        par.AppendText(dataOutAd.ProductCode);
+                        par.AppendText(calculation.ProductCode);
                     }
                 }
                 
@@ -110,16 +110,16 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 1;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns);
-            presentationTable[0, 0].Width = 150f;
-            presentationTable[0, 1].Width = 350f;
+            IWTable productTable = CreateTable(section, rows, columns);
+            productTable[0, 0].Width = 150f;
+            productTable[0, 1].Width = 350f;
 
             // The photo cell is 150 wide and the image is drawn at 125 × 125, which leaves a
             // margin around it.
             Image image = Program.GetResourceImage(ad.Properties.PhotoFileName);            
-            InsertImageInTable(presentationTable, 0, 0, 125, 125, image, HorizontalAlignment.Center);
+            InsertImageInTable(productTable, 0, 0, 125, 125, image, HorizontalAlignment.Center);
 
-            par = ((WTextBody)presentationTable[0, 1]).AddParagraph();
+            par = ((WTextBody)productTable[0, 1]).AddParagraph();
             // The description resource key is built from the product id plus "_SmallDescription",
             // so every product id needs a matching text entry.
             par.AppendText(this.GetText(string.Format("{0}_SmallDescription", ad.GetProductId())));
@@ -132,7 +132,7 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             this.AppendLineBreak(par);
             int rowsImage = 1;
             int columnsImage = 1;
-            IWTable p = CreateTable(section, rowsImage, columnsImage);
+            IWTable dimensionsTable = CreateTable(section, rowsImage, columnsImage);
             Image imageDimension = Program.GetResourceImage(data.DimensionsImageFileName);
             // The drawing is 499 × 225 by default. TLQ and TLL use 95 % of that:
             // Convert.ToInt32(474.05) gives 474 and Convert.ToInt32(213.75) gives 214.
@@ -147,7 +147,7 @@ namespace TORRELIO.WinEasyHVAC.Reporting
                 height = Convert.ToInt32(height * 0.95);
             }
 
-            InsertImageInTable(p, 0, 0, width, height, imageDimension, HorizontalAlignment.Center);
+            InsertImageInTable(dimensionsTable, 0, 0, width, height, imageDimension, HorizontalAlignment.Center);
         }
 
         private void WriteDetailsAirDiffuserTables(IWSection section, AirDiffuserBase ad)
@@ -281,157 +281,157 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
 
             int columns = 4;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Function"));            
             s = GetText(ad.DataIn.DiffuserFunction);
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(s);
 
             r++;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("BladesAngle"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data0.BladesAngle);
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(data22.BladesAngle);
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(data45.BladesAngle);
 
             r++;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data0.Airflow.ToM3pH(true));
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(data22.Airflow.ToM3pH(true));
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(data45.Airflow.ToM3pH(true));
 
             r++;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data0.EffectiveSurface.ToM2(true));
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(data22.EffectiveSurface.ToM2(true));
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(data45.EffectiveSurface.ToM2(true));
 
             r++;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data0.Velocity.ToMpS(true));
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(data22.Velocity.ToMpS(true));
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(data45.Velocity.ToMpS(true));
 
             r++;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data0.PressureDrop.ToPascals(true));
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(data22.PressureDrop.ToPascals(true));
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(data45.PressureDrop.ToPascals(true));
 
             r++;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data0.SoundPower.ToDbA(true));
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(data22.SoundPower.ToDbA(true));
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(data45.SoundPower.ToDbA(true));
 
             r++;
 
             if (ad.DataIn.IsWorkingInSupplyMode())
             {
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("Induction"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data0.Induction.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
                 par.AppendText(data22.Induction.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
                 par.AppendText(data45.Induction.ToString("0.0"));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("HorizontalRange"));
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data0.HorizontalRange.ToLengthInM(true, true));
-                par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
                 par.AppendText(data22.HorizontalRange.ToLengthInM(true, true));
-                par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
                 par.AppendText(data45.HorizontalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("VerticalRange"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data0.VerticalRange.ToLengthInM(true, true));
-                par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
                 par.AppendText(data22.VerticalRange.ToLengthInM(true, true));
-                par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
                 par.AppendText(data45.VerticalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText("DT");                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
-                par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
-                par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 // The label text holds an "xxx" token. It is replaced with the 0° horizontal
                 // range, so this row's label names a distance. The 22.5° and 45° values in the
                 // same row are still measured at their own ranges.
                 par.AppendText(GetText("DTat").Replace("xxx", data0.HorizontalRange.ToLengthInM(true, true)));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data0.DtAtHorizontalRange.ToString("0.0 K"));
-                par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
                 par.AppendText(data22.DtAtHorizontalRange.ToString("0.0 K"));
-                par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
                 par.AppendText(data45.DtAtHorizontalRange.ToString("0.0 K"));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 // The label again takes its distance from the 0° range through the "xxx" token.
                 par.AppendText(GetText("MaxVelocityAt").Replace("xxx", data0.HorizontalRange.ToLengthInM(true, true)));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data0.MaxTerminalVelocity.ToMpS(true));
-                par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
                 par.AppendText(data22.MaxTerminalVelocity.ToMpS(true));
-                par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
                 par.AppendText(data45.MaxTerminalVelocity.ToMpS(true));
                 r++;
 
                 // The ceiling-effect text comes from the 0° calculation only and is repeated for
                 // all three angles.
                 s = data0.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("WithCeilingEffect"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
                 par.AppendText(s);
                 r++;
             }
@@ -439,24 +439,24 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             // Damper opening and dimensions legend are read from the 0° result and shown as common
             // to all three columns.
             s = data0.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(s);
             r++;
 
             s = data0.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 2]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 2]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 3]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 3]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -472,95 +472,95 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 14;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Induction"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Induction.ToString("0.0"));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("HorizontalRange"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.HorizontalRange.ToLengthInM(true, true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("VerticalRange"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.VerticalRange.ToLengthInM(true, true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText("DT");            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             // "xxx" in the DTat label is replaced with this product's horizontal range, so the
             // label shows the distance the temperature difference refers to.
             par.AppendText(GetText("DTat").Replace("xxx", data.HorizontalRange.ToLengthInM(true, true)));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.DtAtHorizontalRange.ToString("0.0 K"));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("MaxVelocityAt").Replace("xxx", data.HorizontalRange.ToLengthInM(true, true)));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.MaxTerminalVelocity.ToMpS(true));
             r++;
 
             s = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("WithCeilingEffect"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
             r++;
 
             s = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -580,50 +580,50 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
             
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Function"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.DiffuserFunction));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             if (data.IsWorkingInSupplyMode())
             {
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("Induction"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 // The block is entered on the calculated mode, but this cell checks the input
                 // mode. When the two disagree, a dash is written in place of the induction value.
                 if (ad.DataIn.IsWorkingInSupplyMode())
@@ -641,21 +641,21 @@ namespace TORRELIO.WinEasyHVAC.Reporting
                 // measured at. 0.2 formatted as "0.0" gives "0.2", and this must agree with the
                 // HorizontalRangeAt0Dot2 value beside it.
                 string s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.2.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot2.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("VerticalRange"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("FinalVelocity"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 if (ad.DataIn.IsWorkingInSupplyMode())
                 {
                     // Final velocity is the fixed 0.2 m/s the range refers to, not a calculated
@@ -669,44 +669,44 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText("DT");                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
                 r++;
 
-                string s2 = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                string ceilingEffect = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("WithCeilingEffect"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-                par.AppendText(s2);
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+                par.AppendText(ceilingEffect);
                 r++;
             }
 
-            string s3 = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string damperOpening = data.DamperOpening;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s3);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(damperOpening);
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("AirstreamOutlet"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.AirStreamOutlet));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Plenum"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.PlenumOption));
             r++;
 
-            string s4 = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string dimensionsLegend = data.DimensionsLegend;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s4);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(dimensionsLegend);
         }
 
         /// <summary>
@@ -726,66 +726,66 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
 
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             if (data.IsWorkingInSupplyMode())
             {
                 string s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.2.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot2.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("VerticalRange"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText("DT");                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
                 r++;
             }
 
-            string s1 = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string dimensionsLegend = data.DimensionsLegend;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s1);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(dimensionsLegend);
         }
 
         /// <summary>
@@ -806,50 +806,50 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
 
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Function"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.DiffuserFunction));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             if (data.IsWorkingInSupplyMode())
             {
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("Induction"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 if (ad.DataIn.IsWorkingInSupplyMode())
                 {
                     par.AppendText(data.Induction.ToString("0.0"));
@@ -862,44 +862,44 @@ namespace TORRELIO.WinEasyHVAC.Reporting
                 r++;
 
                 s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.2.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot2.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("VerticalRange"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("FinalVelocity"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 // Unlike the AWT table, the fixed 0.2 m/s is written here without checking
                 // DataIn's mode.
                 par.AppendText(0.2.ToMpS(true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText("DT");                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
                 r++;
             }
 
             s = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -921,98 +921,98 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
 
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Function"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.DiffuserFunction));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             if (data.IsWorkingInSupplyMode())
             {
                 s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.5.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot5.ToLengthInM(true, true));
                 r++;
 
                 s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.2.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot2.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("VerticalRange"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText("DT");                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
                 r++;
 
                 s = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("WithCeilingEffect"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(s);
                 r++;
             }
 
             s = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("AirstreamOutlet"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.AirStreamOutlet));
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1026,81 +1026,81 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 11;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
             // The velocity is read once and passed to every per-mode helper, so all pressure-drop
             // and sound rows refer to the same effective velocity shown in the row above.
             double velocity = data.Velocity;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDropSupply"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(ad.GetPressureDropSupplyMode(velocity).ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDropExhaust"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(ad.GetPressureDropExhaustNoFilterMode(velocity).ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDropExhaustG2"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(ad.GetPressureDropExhaustG2FilterMode(velocity).ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower") + " (" + GetText("Supply") + ")");           
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(ad.GetSoundPowerSupplyMode(velocity).ToDbA(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower") + " (" + GetText("Exhaust") + ")");            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(ad.GetSoundPowerExhaustMode(velocity).ToDbA(true));
             r++;
 
             // "0.00" is needed here: "0.0" would round 0.37 to "0.4", and the label would no
             // longer match the HorizontalRangeAt0Dot37 value.
             string s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.37.ToString("0.00"));
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.HorizontalRangeAt0Dot37.ToLengthInM(true, true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("WithCeilingEffect"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             // The ceiling effect is always shown as "Yes" for this family; it is not taken from
             // the calculation.
             par.AppendText(GetText("Yes"));
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1115,87 +1115,87 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 12;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Function"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.DiffuserFunction));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             if (data.IsWorkingInSupplyMode())
             {
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("Induction"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.Induction.ToString("0.0"));
                 r++;
 
                 string s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.5.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot5.ToLengthInM(true, true));
                 r++;
 
                 s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.2.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot2.ToLengthInM(true, true));
                 r++;
 
-                string s2 = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                string ceilingEffect = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("WithCeilingEffect"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-                par.AppendText(s2);
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+                par.AppendText(ceilingEffect);
                 r++;
             }
 
-            string s1 = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string damperOpening = data.DamperOpening;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s1);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(damperOpening);
             r++;
 
-            string s13 = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string dimensionsLegend = data.DimensionsLegend;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s13);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(dimensionsLegend);
         }
 
         /// <summary>
@@ -1208,93 +1208,93 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 13;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             if (data.IsWorkingInSupplyMode())
             {
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("Induction"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.Induction.ToString("0.0"));
                 r++;
 
                 string s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.5.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot5.ToLengthInM(true, true));
                 r++;
 
                 s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.2.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot2.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("VerticalRange"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText("DT");                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
                 r++;
 
-                string s2 = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                string ceilingEffect = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("WithCeilingEffect"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-                par.AppendText(s2);
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+                par.AppendText(ceilingEffect);
                 r++;
             }
 
-            string s1 = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string damperOpening = data.DamperOpening;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s1);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(damperOpening);
             r++;
 
-            string s12 = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string dimensionsLegend = data.DimensionsLegend;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s12);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(dimensionsLegend);
         }
 
         /// <summary>
@@ -1307,42 +1307,42 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 11;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Function"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.DiffuserFunction));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
@@ -1350,39 +1350,39 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             {
                 // Solo aplica en modo impulsión                 
                 string s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.5.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot5.ToLengthInM(true, true));
                 r++;
 
                 s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.2.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot2.ToLengthInM(true, true));
                 r++;
 
-                string s2 = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                string ceilingEffect = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("WithCeilingEffect"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-                par.AppendText(s2);
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+                par.AppendText(ceilingEffect);
                 r++;
             }
 
-            string s1 = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string damperOpening = data.DamperOpening;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s1);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(damperOpening);
             r++;
 
-            string s13 = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            string dimensionsLegend = data.DimensionsLegend;
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));           
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
-            par.AppendText(s13);
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
+            par.AppendText(dimensionsLegend);
         }
 
         /// <summary>
@@ -1402,108 +1402,108 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
 
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Function"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.DiffuserFunction));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             if (data.IsWorkingInSupplyMode())
             {
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("Induction"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.Induction.ToString("0.0"));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("HorizontalRange"));
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("VerticalRange"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRange.ToLengthInM(true, true));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText("DT");                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("DTat").Replace("xxx", data.HorizontalRange.ToLengthInM(true, true)));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.DtAtHorizontalRange.ToString("0.0 K"));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("MaxVelocityAt").Replace("xxx", data.HorizontalRange.ToLengthInM(true, true)));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.MaxTerminalVelocity.ToMpS(true));
                 r++;
 
                 s = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("WithCeilingEffect"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(s);
                 r++;
             }
 
             s = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("BladesAngle"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.BladesAngle);
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1523,71 +1523,71 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
 
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Function"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.DiffuserFunction));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             if (data.IsWorkingInSupplyMode())
             {
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("Induction"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.Induction.ToString("0.0"));
                 r++;
 
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("HorizontalRangeAtXmps").Replace("#x.x#", 0.2.ToString("0.0")));
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.HorizontalRangeAt0Dot2.ToLengthInM(true, true));
                 r++;
             }
 
             s = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1619,14 +1619,14 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             }
 
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
             string s;
             
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             s = data.Airflow.ToM3pH(true);
             if (isTll)
             {
@@ -1638,9 +1638,9 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             par.AppendText(s);
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             var area = data.EffectiveSurface.ToM2(true);
             if (isTll)
             {
@@ -1650,40 +1650,40 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             par.AppendText(area);
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             // The label velocity depends on the family: TLL shows 1.0 and 0.5, the others 0.5 and
             // 0.3. Both rows are filled from HorizontalRangeAt0Dot5 and HorizontalRangeAt0Dot3
             // respectively, whatever the label says. 1 formatted as "0.0" gives "1.0".
-            double f = isTll ? 1 : 0.5;            
-            s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", f.ToString("0.0"));
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            double terminalVelocity = isTll ? 1 : 0.5;            
+            s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", terminalVelocity.ToString("0.0"));
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.HorizontalRangeAt0Dot5.ToLengthInM(true, true));
             r++;
 
-            f = isTll ? 0.5 : 0.3;
-            s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", f.ToString("0.0"));
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            terminalVelocity = isTll ? 0.5 : 0.3;
+            s = GetText("HorizontalRangeAtXmps").Replace("#x.x#", terminalVelocity.ToString("0.0"));
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(s);
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.HorizontalRangeAt0Dot3.ToLengthInM(true, true));
             r++;
 
@@ -1693,38 +1693,38 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             if (data.VerticalRangeAt0Dot5 > 0d)
             {
                 s = GetText("VerticalRangeAtXmps").Replace("#x.x#", 0.5.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRangeAt0Dot5.ToLengthInM(true, true));
                 r++;
 
                 s = GetText("VerticalRangeAtXmps").Replace("#x.x#", 0.3.ToString("0.0"));
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(s);
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRangeAt0Dot3.ToLengthInM(true, true));
                 r++;
             }
             else
             {
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("VerticalRange"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(data.VerticalRange.ToLengthInM(true, true));
                 r++;
             }
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText("DT");            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(ad.DataIn.RoomSupplyAirDt.ToString("0.0 K"));
             r++;
 
             s = data.WithCeilingEffect.ToStringTranslated(Program.AppSettings.ReportLanguageCode);
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("WithCeilingEffect"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
             r++;
 
@@ -1732,23 +1732,23 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             if (!productId.StartsWith("TLQ"))
             {
                 s = data.DamperOpening;
-                par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
                 par.AppendText(GetText("DamperOpening"));                
-                par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+                par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
                 par.AppendText(s);
                 r++;
             }
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("AirstreamOutlet"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(GetText(ad.DataIn.AirStreamOutlet));
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1763,43 +1763,43 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 6;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1812,39 +1812,39 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 5;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
             string s;
             
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1859,50 +1859,50 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 7;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             s = data.DamperOpening;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("DamperOpening"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1916,44 +1916,44 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 6;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;
             
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("SoundPower"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.SoundPower.ToDbA(true));
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -1968,42 +1968,42 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
             int rows = 7;
             int columns = 2;
-            IWTable presentationTable = CreateTable(section, rows, columns, true, true, false, false);
+            IWTable detailsTable = CreateTable(section, rows, columns, true, true, false, false);
 
             int r = 0;            
-            IWParagraph par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            IWParagraph par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Airflow"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Airflow.ToM3pH(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveSurfave"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.EffectiveSurface.ToM2(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("EffectiveVelocity"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.Velocity.ToMpS(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("PressureDrop"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.PressureDrop.ToPascals(true));
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("BladesAngle"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(data.BladesAngle);
             r++;
 
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("TipoMando"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             // Each known control type gets its own text; None writes a literal "No". Any
             // other enum value throws, which stops the whole report rather than leaving the cell
             // blank.
@@ -2032,9 +2032,9 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             r++;
 
             s = data.DimensionsLegend;
-            par = ((WTextBody)presentationTable[r, 0]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 0]).AddParagraph();
             par.AppendText(GetText("Dimensions"));            
-            par = ((WTextBody)presentationTable[r, 1]).AddParagraph();
+            par = ((WTextBody)detailsTable[r, 1]).AddParagraph();
             par.AppendText(s);
         }
 
@@ -2249,8 +2249,7 @@ namespace TORRELIO.WinEasyHVAC.Reporting
         private void WriteAccesoryLine(IWParagraph p, string accesoryDescription)
         {
             p.AppendText(Environment.NewLine);
-            var txt = $"{accesoryDescription}.";
-            p.AppendText(txt);
+            p.AppendText($"{accesoryDescription}.");
         }
     }
 }

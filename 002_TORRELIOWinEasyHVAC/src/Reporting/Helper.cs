@@ -77,27 +77,27 @@ namespace TORRELIO.WinEasyHVAC.Reporting
       var table = section.AddTable();
 
       // Borders start as single 1pt lines; each side is then switched on or off by its flag.
-      var rFormat = new RowFormat {Borders = {BorderType = BorderStyle.Single, LineWidth = 1f}};
+      var rowFormat = new RowFormat {Borders = {BorderType = BorderStyle.Single, LineWidth = 1f}};
 
-      if (leftBorder) rFormat.Borders.Left.BorderType = BorderStyle.Single;
-       else rFormat.Borders.Left.BorderType = BorderStyle.None;
+      if (leftBorder) rowFormat.Borders.Left.BorderType = BorderStyle.Single;
+       else rowFormat.Borders.Left.BorderType = BorderStyle.None;
 
-      if (rightBorder) rFormat.Borders.Right.BorderType = BorderStyle.Single;
-      else rFormat.Borders.Right.BorderType = BorderStyle.None;              
+      if (rightBorder) rowFormat.Borders.Right.BorderType = BorderStyle.Single;
+      else rowFormat.Borders.Right.BorderType = BorderStyle.None;              
       
-      if (topBorder) rFormat.Borders.Top.BorderType = BorderStyle.Single;
-      else rFormat.Borders.Top.BorderType = BorderStyle.None;
+      if (topBorder) rowFormat.Borders.Top.BorderType = BorderStyle.Single;
+      else rowFormat.Borders.Top.BorderType = BorderStyle.None;
 
-      if (bottomBorder) rFormat.Borders.Bottom.BorderType = BorderStyle.Single;
-      else rFormat.Borders.Bottom.BorderType = BorderStyle.None;
+      if (bottomBorder) rowFormat.Borders.Bottom.BorderType = BorderStyle.Single;
+      else rowFormat.Borders.Bottom.BorderType = BorderStyle.None;
       
-      if (verticalBorder) rFormat.Borders.Vertical.BorderType = BorderStyle.Single;
-      else rFormat.Borders.Vertical.BorderType = BorderStyle.None;
+      if (verticalBorder) rowFormat.Borders.Vertical.BorderType = BorderStyle.Single;
+      else rowFormat.Borders.Vertical.BorderType = BorderStyle.None;
 
-      if (horizontalBorder) rFormat.Borders.Horizontal.BorderType = BorderStyle.Single;
-      else rFormat.Borders.Horizontal.BorderType = BorderStyle.None;
+      if (horizontalBorder) rowFormat.Borders.Horizontal.BorderType = BorderStyle.Single;
+      else rowFormat.Borders.Horizontal.BorderType = BorderStyle.None;
 
-      table.ResetCells(rows, columns, rFormat, tableWidth);
+      table.ResetCells(rows, columns, rowFormat, tableWidth);
       // Integer division, so widths can fall short of tableWidth: 500 / 3 gives 166 per column,
       // 498 in total.
       var colWidth = tableWidth / columns;

@@ -110,50 +110,50 @@ namespace TORRELIO.WinEasyHVAC.Reporting
         normalStyle.ParagraphFormat.LineSpacing = 10f;
       }
 
-      var style1 = doc.AddParagraphStyle("TableContent") as WParagraphStyle;
-      if (style1 != null)
+      var tableContentStyle = doc.AddParagraphStyle("TableContent") as WParagraphStyle;
+      if (tableContentStyle != null)
       {
-        style1.ApplyBaseStyle("Normal");
-        style1.ParagraphFormat.LineSpacing = 12f;
+        tableContentStyle.ApplyBaseStyle("Normal");
+        tableContentStyle.ParagraphFormat.LineSpacing = 12f;
       }
 
-      var style2 = doc.AddParagraphStyle("Header") as WParagraphStyle;
-      if (style2 != null)
+      var headerStyle = doc.AddParagraphStyle("Header") as WParagraphStyle;
+      if (headerStyle != null)
       {
-        style2.ApplyBaseStyle("Normal");
-        style2.CharacterFormat.FontSize = 8f;
-        style2.ParagraphFormat.AfterSpacing = 0;
+        headerStyle.ApplyBaseStyle("Normal");
+        headerStyle.CharacterFormat.FontSize = 8f;
+        headerStyle.ParagraphFormat.AfterSpacing = 0;
       }
 
-      var style3 = doc.AddParagraphStyle("HeaderBold") as WParagraphStyle;
-      if (style3 != null)
+      var headerBoldStyle = doc.AddParagraphStyle("HeaderBold") as WParagraphStyle;
+      if (headerBoldStyle != null)
       {
-        style3.ApplyBaseStyle("Normal");
-        style3.CharacterFormat.FontSize = 8f;
-        style3.CharacterFormat.Bold = true;
-        style3.ParagraphFormat.AfterSpacing = 0;
+        headerBoldStyle.ApplyBaseStyle("Normal");
+        headerBoldStyle.CharacterFormat.FontSize = 8f;
+        headerBoldStyle.CharacterFormat.Bold = true;
+        headerBoldStyle.ParagraphFormat.AfterSpacing = 0;
       }
 
-      var style4 = doc.AddParagraphStyle("SpecificationText") as WParagraphStyle;
-      if (style4 != null)
+      var specificationTextStyle = doc.AddParagraphStyle("SpecificationText") as WParagraphStyle;
+      if (specificationTextStyle != null)
       {
-        style4.ApplyBaseStyle("Normal");
-        style4.ParagraphFormat.AfterSpacing = 0;
+        specificationTextStyle.ApplyBaseStyle("Normal");
+        specificationTextStyle.ParagraphFormat.AfterSpacing = 0;
       }      
 
-      var style5 = doc.AddParagraphStyle("Body") as WParagraphStyle;
-      if (style5 != null)
+      var bodyStyle = doc.AddParagraphStyle("Body") as WParagraphStyle;
+      if (bodyStyle != null)
       {
-        style5.ApplyBaseStyle("Normal");
-        style5.CharacterFormat.FontSize = 10f;
+        bodyStyle.ApplyBaseStyle("Normal");
+        bodyStyle.CharacterFormat.FontSize = 10f;
       }
 
-      var style6 = doc.AddParagraphStyle("BodyBold") as WParagraphStyle;
-      if (style6 != null)
+      var bodyBoldStyle = doc.AddParagraphStyle("BodyBold") as WParagraphStyle;
+      if (bodyBoldStyle != null)
       {
-        style6.ApplyBaseStyle("Normal");
-        style6.CharacterFormat.FontSize = 10f;
-        style6.CharacterFormat.Bold = true;
+        bodyBoldStyle.ApplyBaseStyle("Normal");
+        bodyBoldStyle.CharacterFormat.FontSize = 10f;
+        bodyBoldStyle.CharacterFormat.Bold = true;
       }
 
       var heading1Style = doc.AddParagraphStyle("Heading1") as WParagraphStyle;
@@ -218,20 +218,20 @@ namespace TORRELIO.WinEasyHVAC.Reporting
       headerTable[0, 1].Width = 200;
 
       var cellIndex = 0;
-      var tableCell = headerTable[0, cellIndex].AddParagraph() as WParagraph;
+      var headerParagraph = headerTable[0, cellIndex].AddParagraph() as WParagraph;
       // With no project only the logo is written; p.Customer is assumed non-null here.
-      if (tableCell != null && p != null)
+      if (headerParagraph != null && p != null)
       {
-        tableCell.ParagraphFormat.HorizontalAlignment = HorizontalAlignment.Left;
-        tableCell.ApplyStyle("Header");
+        headerParagraph.ParagraphFormat.HorizontalAlignment = HorizontalAlignment.Left;
+        headerParagraph.ApplyStyle("Header");
         var text = $"{GetText("_lblProjectTreeControlTitle")}: {p.Name}";
-        AppendLine(tableCell, text);
+        AppendLine(headerParagraph, text);
 
         text = $"{GetText("_lblCustomerName")}: {p.Customer.Name}";
-        AppendLine(tableCell, text);
+        AppendLine(headerParagraph, text);
 
         text = $"{GetText("_lblDate")}: {p.Date.ToShortDateString()}";
-        AppendLine(tableCell, text);
+        AppendLine(headerParagraph, text);
       }
 
       cellIndex += 1;
@@ -264,15 +264,15 @@ namespace TORRELIO.WinEasyHVAC.Reporting
 
       // Fills the #Year#, #CompanyName#, #InfoEmail# and #Web# placeholders of the translated
       // pattern; the year is the current one, in invariant culture.
-      var pText = GetText("ReportFooterTextPattern").Replace("#Year#",
+      var footerText = GetText("ReportFooterTextPattern").Replace("#Year#",
         DateTime.Today.Year.ToString(CultureInfo.InvariantCulture));
-      pText = pText.Replace("#CompanyName#", Program.Company.Name);
-      pText = pText.Replace("#InfoEmail#", Program.Company.InfoMail);
-      pText = pText.Replace("#Web#", Program.Company.Web);
+      footerText = footerText.Replace("#CompanyName#", Program.Company.Name);
+      footerText = footerText.Replace("#InfoEmail#", Program.Company.InfoMail);
+      footerText = footerText.Replace("#Web#", Program.Company.Web);
       var paragraph = footerTable[0, 0].AddParagraph();
       paragraph.ApplyStyle("HeaderBold");
       paragraph.ParagraphFormat.BeforeSpacing = 1;
-      paragraph.AppendText(pText);
+      paragraph.AppendText(footerText);
 
       paragraph = footerTable[0, 1].AddParagraph();
       paragraph.ApplyStyle("HeaderBold");
@@ -305,12 +305,12 @@ namespace TORRELIO.WinEasyHVAC.Reporting
     protected static void InsertImageInTable(IWTable table, int row, int col, int maxImageWidth, int maxImageHeight,
       Image image, HorizontalAlignment alignment = HorizontalAlignment.Center)
     {
-      var pUsers = table[row, col].AddParagraph();
+      var imageParagraph = table[row, col].AddParagraph();
       var imageSize = new SizeF(image.Width, image.Height);
 
-      if (pUsers != null)
+      if (imageParagraph != null)
       {
-        pUsers.ParagraphFormat.HorizontalAlignment = HorizontalAlignment.Left;
+        imageParagraph.ParagraphFormat.HorizontalAlignment = HorizontalAlignment.Left;
 
         var xRatio = maxImageWidth / imageSize.Width;
         var yRatio = maxImageHeight / imageSize.Height;
@@ -320,10 +320,10 @@ namespace TORRELIO.WinEasyHVAC.Reporting
         imageSize.Height *= ratio;        
 
         // Items[0] is the picture only because the paragraph was just created empty.
-        pUsers.AppendPicture(image);
-        ((WPicture) pUsers.Items[0]).Width = imageSize.Width;
-        ((WPicture) pUsers.Items[0]).Height = imageSize.Height;
-        pUsers.ParagraphFormat.HorizontalAlignment = alignment;
+        imageParagraph.AppendPicture(image);
+        ((WPicture) imageParagraph.Items[0]).Width = imageSize.Width;
+        ((WPicture) imageParagraph.Items[0]).Height = imageSize.Height;
+        imageParagraph.ParagraphFormat.HorizontalAlignment = alignment;
       }
     }    
 

@@ -134,9 +134,9 @@ namespace TORRELIO.WinEasyHVAC.Reporting
             // can map it back to a code.
             _cboLanguage.DropDownStyle = ComboBoxStyle.DropDownList;
             _cboLanguage.Items.Clear();
-            foreach (string str in _supportedLanguages.Values)
+            foreach (string languageName in _supportedLanguages.Values)
             {
-                _cboLanguage.Items.Add(str);
+                _cboLanguage.Items.Add(languageName);
             }
             // The stored ReportLanguageCode must be a key of the supported languages; the
             // dictionary indexer throws KeyNotFoundException otherwise.
